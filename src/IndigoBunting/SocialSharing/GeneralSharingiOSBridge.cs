@@ -1,0 +1,9 @@
+namespace IndigoBunting.SocialSharing
+{
+  /// <summary>
+  /// Declares no members, so code using it gets only the type.
+  /// </summary>
+  public class GeneralSharingiOSBridge
+  {
+  }
+}
