@@ -2215,17 +2215,17 @@ public class CoreGameManagerCurryRice : MonoBehaviour
         if (level >= 9 && level < 16)
         {
             UiRadkhaoAnim.SetInteger("State", 1);
-            RadkhaoSoundManager.Instance.PlaysoundFX(SoundRefill4);
+            RadkhaoSoundManager.Instance.PlaysoundFX(SoundRefill4, 2f);
         }
         else if (level >= 16 && level < 25)
         {
             UiRadkhaoAnim.SetInteger("State", 2);
-            RadkhaoSoundManager.Instance.PlaysoundFX(SoundRefill5);
+            RadkhaoSoundManager.Instance.PlaysoundFX(SoundRefill5, 2f);
         }
         else if (level >= 25)
         {
             UiRadkhaoAnim.SetInteger("State", 3);
-            RadkhaoSoundManager.Instance.PlaysoundFX(SoundRefill6);
+            RadkhaoSoundManager.Instance.PlaysoundFX(SoundRefill6, 2f);
         }
         yield return new WaitForSeconds(1.5f);
         for (int i = 0; i < trayCurryRice.Length; i++)

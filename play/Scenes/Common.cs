@@ -1,0 +1,25 @@
+// Prefabs that more than one scene holds.
+using UnityEngine;
+using UnityEngine.UI;
+using static Play.SceneKit;
+
+namespace Play
+{
+    public static partial class Scenes
+    {
+        /// <summary>
+        /// The "TimeClock" prefab: the server clock and the background saves, kept across scenes,
+        /// with its lost-connection panel.
+        /// </summary>
+        static GameObject TimeClockPrefab()
+        {
+            GameObject clock = Prefab("TimeClock", typeof(GetTimeUpGrade), typeof(UpdateDataBase)).Tagged("TimeClock");
+            GameObject lost = Prefab("CanvasLoseConnect", typeof(Canvas));
+            GameObject panel = Child(Child(lost, "PanelLoseConnect"), "Panel");
+            Child(panel, "Lost Connection", typeof(Text));
+            Child(panel, "Retry", typeof(Image), typeof(Button));
+            clock.GetComponent<UpdateDataBase>().loseConnectionPrefeb = lost;
+            return clock;
+        }
+    }
+}
