@@ -440,7 +440,7 @@ public class CheckConnect : MonoBehaviour {
 		form.AddField ("fridgeLevelCurryRice", 0);
 		form.AddField ("nameResLevelCurryRice", 0);
 		form.AddField ("gardenLevelCurryRice", 0);
-		form.AddField ("washingDishesLevelCurryRice", 0);
+		form.AddField ("cleanerLevelCurryRice", 0);
 		form.AddField ("shopDesignLevelCurryRice", 0);
 
 		form.AddField ("unlockKanom", 0);

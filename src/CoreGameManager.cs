@@ -1744,7 +1744,7 @@ public class CoreGameManager : MonoBehaviour {
         PlayerPrefs.SetInt("CountAdsEndgame", countendgame);
         // From level 9 on, until the player has rated, the rate-us counter is seeded at 5 the
         // first time and then goes up by one each stage.
-        if(PlayerPrefs.GetInt("IsRateUs") == 0 && level >= 9) {
+        if(PlayerPrefs.GetInt("RateUs") == 0 && level >= 9) {
             if(PlayerPrefs.GetInt("RateUsFirstTime") == 0) {
                 countrateus = 5;
                 PlayerPrefs.SetInt("RateUsFirstTime", 1);

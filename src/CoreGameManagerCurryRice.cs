@@ -1753,8 +1753,8 @@ public class CoreGameManagerCurryRice : MonoBehaviour
         countendgame++;
         UnityEngine.PlayerPrefs.SetInt("CountAdsEndgame", countendgame);
 
-        // The rate-us counter only advances from level 9 on, and only while IsRateUs is still 0.
-        if (UnityEngine.PlayerPrefs.GetInt("IsRateUs") == 0 && level >= 9)
+        // The rate-us counter only advances from level 9 on, and only while RateUs is still 0.
+        if (UnityEngine.PlayerPrefs.GetInt("RateUs") == 0 && level >= 9)
         {
             countrateus = UnityEngine.PlayerPrefs.GetInt("CountRateUsEndgame");
             countrateus++;

@@ -1364,7 +1364,7 @@ public class CoreGameManagerIcePop : MonoBehaviour
 				priceBowlIcePop = 15;
 				break;
 		}
-		switch (PlayerPrefs.GetInt("LevelCoconutJellyIcePop"))
+		switch (PlayerPrefs.GetInt("LevelWaterNutIcePop"))
 		{
 			case 0:
 				priceCoconutJelly = 5;
@@ -1379,7 +1379,7 @@ public class CoreGameManagerIcePop : MonoBehaviour
 				priceCoconutJelly = 10;
 				break;
 		}
-		switch (PlayerPrefs.GetInt("LevelPumpkinIcePop"))
+		switch (PlayerPrefs.GetInt("LevelBlackJellyIcePop"))
 		{
 			case 0:
 				pricePumpkin = 5;
@@ -1394,7 +1394,7 @@ public class CoreGameManagerIcePop : MonoBehaviour
 				pricePumpkin = 10;
 				break;
 		}
-		switch (PlayerPrefs.GetInt("LevelTaroIcePop"))
+		switch (PlayerPrefs.GetInt("LevelBlueJellyIcePop"))
 		{
 			case 0:
 				priceTaro = 5;
@@ -1409,7 +1409,7 @@ public class CoreGameManagerIcePop : MonoBehaviour
 				priceTaro = 10;
 				break;
 		}
-		switch (PlayerPrefs.GetInt("LevelWaterChestNutsIcePop"))
+		switch (PlayerPrefs.GetInt("LevelCrispyWaterIcePop"))
 		{
 			case 0:
 				priceWaterChestNuts = 5;
@@ -1698,7 +1698,7 @@ public class CoreGameManagerIcePop : MonoBehaviour
 		countendgame++;
 		// Incremented on every ending. The ad handler resets it to 0.
 		PlayerPrefs.SetInt("CountAdsEndgame", countendgame);	
-		if (PlayerPrefs.GetInt("IsRateUs") == 0 && level >= 9)
+		if (PlayerPrefs.GetInt("RateUs") == 0 && level >= 9)
 		{
 			countrateus = PlayerPrefs.GetInt("CountRateUsEndgame");
 			countrateus++;

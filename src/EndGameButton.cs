@@ -426,14 +426,14 @@ public class EndGameButton : MonoBehaviour
     {
         // Resets both the static counter and the saved count, so the prompt needs to build up to 5
         // again.
-        CoreGameManager.countrateus = 0;
+        CoreGameManager.countrateus = CoreGameManagerCurryRice.countrateus = CoreGameManagerIcePop.countrateus = 0;
         PlayerPrefs.SetInt("CountRateUsEndgame", 0);
         loadScript.PressLoadScene(nameScene[randomScene]);
     }
 
     public void ClickRateItNowButton()
     {
-        CoreGameManager.countrateus = 0;
+        CoreGameManager.countrateus = CoreGameManagerCurryRice.countrateus = CoreGameManagerIcePop.countrateus = 0;
         PlayerPrefs.SetInt("CountRateUsEndgame", 0);
         loadScript.PressLoadScene(nameScene[randomScene]);
         // PressLoadScene waits 0.5 s before loading, so the flag and the store link run in this

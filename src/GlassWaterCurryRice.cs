@@ -21,7 +21,7 @@ public class GlassWaterCurryRice : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		level = PlayerPrefs.GetInt ("LevelWaterSomtum");
+		level = PlayerPrefs.GetInt ("LevelWaterCurryRice");
 		// Saved level must index into glassSp; an unsaved key reads as 0.
 		sp.sprite = glassSp [level];
 	}
