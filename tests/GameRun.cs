@@ -20,10 +20,11 @@ namespace Tests
         readonly StringWriter output = new StringWriter();
         public readonly GameHost Host;
 
-        public GameRun()
+        /// <param name="server">An address for the game's hosts; null starts the server stand-in.</param>
+        public GameRun(string server = null)
         {
             Directory.CreateDirectory(folder);
-            Host = new GameHost(new Options { PrefsFile = Path.Combine(folder, "playerprefs.txt"), DeviceId = Device, Seed = 7, Output = output });
+            Host = new GameHost(new Options { Server = server, PrefsFile = Path.Combine(folder, "playerprefs.txt"), DeviceId = Device, Seed = 7, Output = output });
         }
 
         public GameServer.Server Server { get { return Host.Server; } }

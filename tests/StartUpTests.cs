@@ -1,5 +1,9 @@
+using System;
 using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
 using UnityEngine;
+using UnityEngine.UI;
 using UnityHost;
 using Xunit;
 
@@ -16,6 +20,7 @@ namespace Tests
                 Assert.Contains("StartDay", run.Output);
                 Dictionary<string, string> record = run.Server.Player(GameRun.Device);
                 Assert.Equal("1", record["Level"]);
+                Assert.Equal("0", record["CleanerLevelCurryRice"]);
                 Assert.Equal(GameRun.Device, PlayerPrefs.GetString("IdUser"));
                 Assert.Equal(1, GameRun.Pref("LevelPlayer"));
                 Assert.Equal(1, GameRun.Pref("Level_Somtum"));
@@ -23,6 +28,120 @@ namespace Tests
                 Assert.Equal(1, GameRun.Pref("Day"));
                 Assert.Equal(0, GameRun.Pref("RewardStage"));
                 Assert.NotNull(GameObject.FindWithTag("TimeClock"));
+                Assert.Empty(Runtime.Errors);
+            }
+        }
+
+        [Fact]
+        public void ReturningPlayerGetsTheStoredProgress()
+        {
+            using (var run = new GameRun())
+            {
+                run.Player(new Dictionary<string, string>
+                {
+                    ["Level"] = "4", ["Xp"] = "320", ["Cash"] = "900", ["Gold"] = "12", ["UnlockSomtum"] = "12",
+                    ["UnlockRadKhao"] = "3", ["LevelSomtumFood"] = "2", ["CleanerLevelCurryRice"] = "2",
+                    ["SomtumLevel3Star"] = "2", ["KanomLevel1Star"] = "3",
+                });
+                run.StartToMain();
+                Assert.Equal(4, GameRun.Pref("LevelPlayer"));
+                Assert.Equal(320, GameRun.Pref("Exp"));
+                Assert.Equal(12, GameRun.Pref("Level_Somtum"));
+                Assert.Equal(3, GameRun.Pref("Level_CurryRice"));
+                Assert.Equal(0, GameRun.Pref("Level_IcePop"));
+                Assert.Equal(2, GameRun.Pref("LevelSomtumFood"));
+                Assert.Equal(2, GameRun.Pref("CleanerLevelCurryRice"));
+                Assert.Equal(2, GameRun.Pref("SomtumLevel 3Star"));
+                Assert.Equal(3, GameRun.Pref("IcePopLevel 1Star"));
+                // The device's money is what counts: where it differs from the record, it is sent up.
+                Assert.Equal("0", run.Server.Player(GameRun.Device)["Cash"]);
+                Assert.Equal("0", run.Server.Player(GameRun.Device)["Gold"]);
+            }
+        }
+
+        [Fact]
+        public void ServerTimeTurnsTheDay()
+        {
+            using (var run = new GameRun())
+            {
+                DateTime now = DateTime.Now;
+                PlayerPrefs.SetInt("Day", 3);
+                PlayerPrefs.SetInt("RewardStage", 1);
+                PlayerPrefs.SetString("PlayDate", Convert.ToString(now.Date.AddDays(-1).AddHours(10)));
+                run.Server.ClockOffset = now.Date.AddHours(12) - now;
+                run.StartToMain();
+                Assert.Equal(4, GameRun.Pref("Day"));
+                Assert.Equal(0, GameRun.Pref("RewardStage"));
+            }
+            using (var run = new GameRun())
+            {
+                DateTime now = DateTime.Now;
+                PlayerPrefs.SetInt("Day", 3);
+                PlayerPrefs.SetInt("RewardStage", 1);
+                PlayerPrefs.SetString("PlayDate", Convert.ToString(now.Date.AddDays(-5)));
+                run.StartToMain();
+                Assert.Equal(1, GameRun.Pref("Day"));
+                Assert.Equal(0, GameRun.Pref("RewardStage"));
+            }
+            using (var run = new GameRun())
+            {
+                DateTime now = DateTime.Now;
+                PlayerPrefs.SetInt("Day", 3);
+                PlayerPrefs.SetInt("RewardStage", 1);
+                PlayerPrefs.SetString("PlayDate", Convert.ToString(now));
+                run.StartToMain();
+                Assert.Equal(3, GameRun.Pref("Day"));
+                Assert.Equal(1, GameRun.Pref("RewardStage"));
+            }
+        }
+
+        [Fact]
+        public void WithoutAServerStartUpSaysSoAndKeepsTrying()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int closed = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            using (var run = new GameRun("127.0.0.1:" + closed))
+            {
+                run.Host.Start();
+                var seen = new HashSet<string>();
+                for (int i = 0; i < 200; i++)
+                {
+                    run.Host.Wait(0.1f);
+                    seen.Add(run.Get<Text>("Canvas/Text").text);
+                }
+                Assert.Contains("Error", seen);
+                Assert.Contains("Connecting...", seen);
+                Assert.Equal("CheckConnectInternet", Runtime.ActiveScene);
+                Assert.Empty(Runtime.Errors);
+            }
+        }
+
+        [Fact]
+        public void BackgroundSavesReachTheServerAndALostServerOffersRetry()
+        {
+            using (var run = new GameRun())
+            {
+                run.StartToMain();
+                PlayerPrefs.SetInt("Money", 750);
+                PlayerPrefs.SetInt("LevelNoMortar", 3);
+                PlayerPrefs.SetInt("FanLevelSomtum", 2);
+                run.Do("call TimeClock(Clone) UpdateDataBase.StartUpdateCashGold",
+                    "call TimeClock(Clone) UpdateDataBase.StartUpdateSomtumKitchen",
+                    "call TimeClock(Clone) UpdateDataBase.StartUpdateSomtumShop", "wait 1");
+                Dictionary<string, string> record = run.Server.Player(GameRun.Device);
+                Assert.Equal("750", record["Cash"]);
+                Assert.Equal("3", record["LevelNoMortar"]);
+                Assert.Equal("2", record["FanLevelSomtum"]);
+
+                run.Server.Dispose();
+                run.Do("call TimeClock(Clone) UpdateDataBase.StartUpdateCashGold", "wait 1");
+                Assert.Equal("Connection lost.\nReconnect...", run.Get<Text>("CanvasLoseConnect(Clone)/PanelLoseConnect/Panel/Lost Connection").text);
+                run.Do("wait 5");
+                Assert.Equal("Connection lost.", run.Get<Text>("CanvasLoseConnect(Clone)/PanelLoseConnect/Panel/Lost Connection").text);
+                run.Do("press CanvasLoseConnect(Clone)/PanelLoseConnect/Panel/Retry", "wait 1");
+                Assert.Equal("CheckConnectInternet", Runtime.ActiveScene);
                 Assert.Empty(Runtime.Errors);
             }
         }
