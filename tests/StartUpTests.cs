@@ -62,36 +62,26 @@ namespace Tests
         [Fact]
         public void ServerTimeTurnsTheDay()
         {
+            DateTime now = DateTime.Now;
+            // Played yesterday, back today: the next day's reward.
+            Assert.Equal((4, 0), DayAfterStart(now.Date.AddDays(-1).AddHours(10), now.Date.AddHours(12) - now));
+            // Away for days: the rewards start again from day 1.
+            Assert.Equal((1, 0), DayAfterStart(now.Date.AddDays(-5), TimeSpan.Zero));
+            // Back on the same day: nothing changes.
+            Assert.Equal((3, 1), DayAfterStart(now, TimeSpan.Zero));
+        }
+
+        /// <summary>Day and RewardStage after start-up, for a player on day 3 who has taken its reward.</summary>
+        static (int, int) DayAfterStart(DateTime playDate, TimeSpan serverClock)
+        {
             using (var run = new GameRun())
             {
-                DateTime now = DateTime.Now;
                 PlayerPrefs.SetInt("Day", 3);
                 PlayerPrefs.SetInt("RewardStage", 1);
-                PlayerPrefs.SetString("PlayDate", Convert.ToString(now.Date.AddDays(-1).AddHours(10)));
-                run.Server.ClockOffset = now.Date.AddHours(12) - now;
+                PlayerPrefs.SetString("PlayDate", Convert.ToString(playDate));
+                run.Server.ClockOffset = serverClock;
                 run.StartToMain();
-                Assert.Equal(4, GameRun.Pref("Day"));
-                Assert.Equal(0, GameRun.Pref("RewardStage"));
-            }
-            using (var run = new GameRun())
-            {
-                DateTime now = DateTime.Now;
-                PlayerPrefs.SetInt("Day", 3);
-                PlayerPrefs.SetInt("RewardStage", 1);
-                PlayerPrefs.SetString("PlayDate", Convert.ToString(now.Date.AddDays(-5)));
-                run.StartToMain();
-                Assert.Equal(1, GameRun.Pref("Day"));
-                Assert.Equal(0, GameRun.Pref("RewardStage"));
-            }
-            using (var run = new GameRun())
-            {
-                DateTime now = DateTime.Now;
-                PlayerPrefs.SetInt("Day", 3);
-                PlayerPrefs.SetInt("RewardStage", 1);
-                PlayerPrefs.SetString("PlayDate", Convert.ToString(now));
-                run.StartToMain();
-                Assert.Equal(3, GameRun.Pref("Day"));
-                Assert.Equal(1, GameRun.Pref("RewardStage"));
+                return (GameRun.Pref("Day"), GameRun.Pref("RewardStage"));
             }
         }
 
