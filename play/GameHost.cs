@@ -7,6 +7,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Reflection.Emit;
 using System.Text;
 using UnityEngine;
 using UnityEngine.UI;
@@ -85,8 +86,18 @@ namespace Play
                 if (t.IsGenericTypeDefinition) continue;
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-                t.TypeInitializer?.Invoke(null, null);
+                if (t.TypeInitializer != null) RunAgain(t.TypeInitializer);
             }
+        }
+
+        /// <summary>Runs a type's initializer again (reflection's Invoke runs it once a process, then does nothing).</summary>
+        static void RunAgain(ConstructorInfo initializer)
+        {
+            var method = new DynamicMethod("RunAgain", null, Type.EmptyTypes, initializer.Module, true);
+            ILGenerator il = method.GetILGenerator();
+            il.Emit(OpCodes.Call, initializer);
+            il.Emit(OpCodes.Ret);
+            ((Action)method.CreateDelegate(typeof(Action)))();
         }
 
         // ---- commands ----
