@@ -124,6 +124,18 @@ namespace Play
             return b;
         }
 
+        /// <summary>
+        /// Leaves inspector slots of a component empty (None), as a scene leaves the ones that its
+        /// code sets at run time; Fill passes them by.
+        /// </summary>
+        public static T Empty<T>(this T component, params string[] fields) where T : Component
+        {
+            foreach (string field in fields) empty.Add((component, field));
+            return component;
+        }
+
+        static readonly HashSet<(Component, string)> empty = new HashSet<(Component, string)>();
+
         public static Sprite Sprite(string name) { return new Sprite(name); }
 
         public static Sprite[] Sprites(string name, int count)
@@ -142,7 +154,7 @@ namespace Play
         /// that component; a null GameObject field gets the scene object of that name, else a new
         /// child named after the field; a missing sprite, clip, font or texture is a blank
         /// placeholder named after its field; a null array gets one default element; a null list
-        /// is empty; a null string is "". Engine components that a script asks its object for (in
+        /// is empty; a null string is ""; slots marked Empty stay empty. Engine components that a script asks its object for (in
         /// its code, by GetComponent) are added, with a collider where it has mouse or trigger
         /// messages, as Unity needs one for those.
         /// </summary>
@@ -166,6 +178,7 @@ namespace Play
                     }
                 }
             }
+            empty.Clear();
         }
 
         static void AddAskedComponents(MonoBehaviour mb)
@@ -256,7 +269,7 @@ namespace Play
             {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (!Runtime.Serialized(f)) continue;
+                    if (!Runtime.Serialized(f) || empty.Contains((mb, f.Name))) continue;
                     object value = f.GetValue(mb);
                     Type ft = f.FieldType;
                     if (ft == typeof(string))
