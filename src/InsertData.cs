@@ -17,8 +17,7 @@ public class InsertData : MonoBehaviour {
         WWWForm form = new WWWForm ();
         form.AddField ("action", "insert");
         form.AddField ("id", idsomtam);
-        // The item name is posted under the "level" field, not "name".
-        form.AddField ("level", nameitem);
+        form.AddField ("name", nameitem);
         form.AddField ("type", typeitem);
         form.AddField ("cost", costitem);
 
