@@ -11,6 +11,7 @@ namespace Play
         {
             GameObject canvas = Obj("Canvas", null, typeof(Canvas));
             Obj("Money", canvas.transform, typeof(Text), typeof(MoneyUiCenter));
+            MainSceneItems(canvas.transform);
         }
     }
 }
