@@ -19,8 +19,8 @@ namespace Play
 
         static void IcecreamKitchen(Transform panel)
         {
-            // The machines hang 6.36 to the right of their shelves' frame: a machine at its level's
-            // place stands over its shelf, which the machine moves with it.
+            // The machines' frame stands 6.36 left of the shelves': so each machine, at the place its
+            // level gives it, stands over its shelf, which it moves along.
             Transform machines = Obj("IcecreamMachines", new Vector2(-6.36f, 0f), panel).transform;
             var machineIcecream = new MachineIcecream[3];
             string[] flavours = { "Vanilla", "Chocolate", "Mix" };
