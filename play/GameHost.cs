@@ -2,11 +2,13 @@
 // loads by name, runs the frames, and turns typed commands into taps, drags and button presses,
 // printing what the screen holds.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Text;
 using UnityEngine;
 using UnityEngine.UI;
@@ -80,14 +82,28 @@ namespace Play
             Runtime.Reset();
             SmartLocalization.LanguageManager.Reset();
             Application.OpenedUrls.Clear();
-            foreach (Type t in typeof(CheckConnect).Assembly.GetTypes())
+            if (firstValues == null)
             {
-                if (t.IsGenericTypeDefinition) continue;
-                foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-                t.TypeInitializer?.Invoke(null, null);
+                // A type initializer runs once a process (invoked again it does nothing), so the
+                // values it gives are kept from before the first run.
+                firstValues = new Dictionary<FieldInfo, object>();
+                foreach (Type t in typeof(CheckConnect).Assembly.GetTypes())
+                {
+                    if (t.IsGenericTypeDefinition) continue;
+                    RuntimeHelpers.RunClassConstructor(t.TypeHandle);
+                    foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                        if (!f.IsLiteral && !f.IsInitOnly) firstValues[f] = f.GetValue(null);
+                }
+            }
+            // A list is made anew, empty, as its initializer makes it; an array is copied.
+            foreach (KeyValuePair<FieldInfo, object> first in firstValues)
+            {
+                object value = first.Value is Array a ? a.Clone() : first.Value is ICollection ? Activator.CreateInstance(first.Value.GetType()) : first.Value;
+                first.Key.SetValue(null, value);
             }
         }
+
+        static Dictionary<FieldInfo, object> firstValues;
 
         // ---- commands ----
 
