@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.Analytics;
 using UnityEngine.Purchasing;
 
-public class BuyIAP : MonoBehaviour
+public class BuyIAP : MonoBehaviour, IStoreListener
 {
   /// <summary>
   /// These IDs have to match the product IDs registered with the store.
@@ -32,11 +32,23 @@ public class BuyIAP : MonoBehaviour
   private int levelsomtum;
   private int levelradkhao;
   private int levelkanom;
+
+  private IStoreController storeController;
+  // The products in the order of the cases; coins, gold, or both for the mix tier.
+  private string[] productIds = { CONSUMABLE_COINTIER1_PRODUCT_ID, CONSUMABLE_COINTIER2_PRODUCT_ID, CONSUMABLE_COINTIER3_PRODUCT_ID, CONSUMABLE_GOLDTIER1_PRODUCT_ID, CONSUMABLE_GOLDTIER2_PRODUCT_ID, CONSUMABLE_GOLDTIER3_PRODUCT_ID, CONSUMABLE_GOLDTIER4_PRODUCT_ID, CONSUMABLE_MIXTIER1_PRODUCT_ID };
+  private int[] cashOfCase = { 5000, 15000, 40000, 0, 0, 0, 0, 10000 };
+  private int[] goldOfCase = { 0, 0, 0, 10, 30, 80, 200, 20 };
   // Use this for initialization
   void Start()
   {
     timeClockAndUpdateData = GameObject.FindGameObjectWithTag("TimeClock");
 
+    ConfigurationBuilder builder = ConfigurationBuilder.Instance(StandardPurchasingModule.Instance());
+    foreach (string id in productIds)
+    {
+      builder.AddProduct(id, ProductType.Consumable);
+    }
+    UnityPurchasing.Initialize(this, builder);
   }
 
   public void OpenConfirm(int whichcase)
@@ -46,7 +58,33 @@ public class BuyIAP : MonoBehaviour
   }
   public void BuyCashGold()
   {
-
+    StaticCashBuy = cashOfCase[PurchaseCase];
+    StaticGoldBuy = goldOfCase[PurchaseCase];
+    storeController.InitiatePurchase(productIds[PurchaseCase]);
+  }
+  public void OnInitialized(IStoreController controller, IExtensionProvider extensions)
+  {
+    storeController = controller;
+  }
+  public void OnInitializeFailed(InitializationFailureReason error)
+  {
+    Debug.Log("Purchasing failed to initialize: " + error);
+  }
+  /// <summary>
+  /// Only a paid purchase reaches here: the coins and gold of its case are added and saved.
+  /// </summary>
+  public PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs e)
+  {
+    PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") + StaticCashBuy);
+    PlayerPrefs.SetInt("Gold", PlayerPrefs.GetInt("Gold") + StaticGoldBuy);
+    AnalyticsWhatStagePurchase();
+    timeClockAndUpdateData.GetComponent<UpdateDataBase>().StartUpdateCashGold();
+    CloseConfirmPanel();
+    return PurchaseProcessingResult.Complete;
+  }
+  public void OnPurchaseFailed(Product product, PurchaseFailureReason failureReason)
+  {
+    Debug.Log("Purchase " + product.definition.id + " failed: " + failureReason);
   }
   /// <summary>
   /// Sends the current level of each shop, with unset levels counted as 0, so a purchase can be
