@@ -17,6 +17,8 @@ namespace Play
             check.TimeClock = TimeClockPrefab();
             // The phone's serial number, which CheckConnect reads on Android.
             check.IdUser = GameHost.DeviceId;
+            // The menu music, kept from here on across scenes.
+            Obj("GeneralSoundManager", null, typeof(AudioSource), typeof(GeneralSoundManager)).GetComponent<AudioSource>().clip = Clip("MenuMusic");
         }
     }
 }

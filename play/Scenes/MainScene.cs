@@ -1,7 +1,8 @@
 // Scene stand-in: MainScene, the main menu hub: the stalls and their unlock panel, the daily
-// reward, the free gift, the shop (in-app purchase) and the achievements panel.
+// reward, the free gift, the shop (in-app purchase), the achievements panel and the options.
 using System;
 using System.Reflection;
+using SmartLocalization.Editor;
 using UnityEngine;
 using UnityEngine.UI;
 using static Play.SceneKit;
@@ -12,8 +13,11 @@ namespace Play
     {
         static void MainScene()
         {
+            // First, so that a language chosen shows on every text in the same frame.
+            Obj("Localization", null, typeof(MyLocalize));
             GameObject canvas = Obj("Canvas", null, typeof(Canvas), typeof(ControlIAP));
             Obj("Money", canvas.transform, typeof(Text), typeof(MoneyUiCenter));
+            Obj("Logo", canvas.transform, typeof(Image), typeof(ControlLangaugeSprite)).GetComponent<ControlLangaugeSprite>().This_Sprite = Sprites("Logo", 2);
             ControlIAP iap = canvas.GetComponent<ControlIAP>();
             iap.IAPprefep = IAPPrefab();
             Button("ShopButton", canvas.transform, iap, "OpenIAP");
@@ -29,6 +33,7 @@ namespace Play
             UnlockPanel(canvas.transform, stalls, iap, achivments);
             DailyReward(canvas.transform);
             FreeGift(canvas.transform);
+            Options(canvas.transform);
         }
 
         /// <summary>A stall button: its sign (first child), its free ticket, ButtonGo on click.</summary>
@@ -122,6 +127,41 @@ namespace Play
             ads.GetCoinAnim = Obj("GetCoin", gift.transform, typeof(Animator)).GetComponent<Animator>();
             ads.GetGoldAnim = Obj("GetGold", gift.transform, typeof(Animator)).GetComponent<Animator>();
             Button("XButton", gift.transform, ads, "ClickXButton");
+        }
+
+        /// <summary>
+        /// The options: the settings button, and the panel (hidden at its second position) with
+        /// the language Dropdown (0 English, 1 Thai) and the sound and music toggles.
+        /// </summary>
+        static void Options(Transform parent)
+        {
+            OptionControl control = Obj("Option", parent, typeof(OptionControl)).GetComponent<OptionControl>();
+            control.vecPanelOption = new[] { Vector2.zero, new Vector2(0f, -2000f) };
+            Button setting = Button("SettingButton", parent, control, "ShowOption", true);
+            control.SettingButton_Image = setting.GetComponent<Image>();
+            control.SettingButton_Sprite = Sprites("SettingButton", 2);
+            control.panelOption = Picture("PanelOption", control.transform).gameObject;
+            Transform panel = control.panelOption.transform;
+            panel.localPosition = control.vecPanelOption[1];
+            Label("Title", panel).gameObject.AddComponent<LocalizedText>().localizedKey = "Option";
+            Localized(Label("LanguageLabel", panel), "Language");
+            control.LanguageDropdown = Obj("LanguageDropdown", panel, typeof(Image), typeof(Dropdown)).GetComponent<Dropdown>();
+            control.LanguageDropdown.onValueChanged.AddPersistentListener(control, "ChangeValueLanguage");
+            Localized(Label("SoundLabel", panel), "Sound");
+            OptionToggle("SoundToggle", panel, typeof(SoundOptionControl), "ClickToggleSoundFx");
+            Localized(Label("MusicLabel", panel), "Music");
+            OptionToggle("MusicToggle", panel, typeof(MusicOptionControl), "ClickToggleMusicFx");
+            Button("CloseOption", panel, control, "ShowOption", false);
+        }
+
+        /// <summary>A toggle: its check mark (the Toggle's graphic), then its On/Off label.</summary>
+        static void OptionToggle(string name, Transform parent, Type script, string method)
+        {
+            GameObject go = Obj(name, parent, typeof(Toggle), script);
+            Toggle toggle = go.GetComponent<Toggle>();
+            toggle.graphic = Picture("Checkmark", go.transform);
+            Obj("Label", go.transform, typeof(Text), typeof(Outline));
+            toggle.onValueChanged.AddPersistentListener(go.GetComponent(script), method);
         }
 
         /// <summary>The purchase panel (tag "IAP"): a button a pack, the confirm panel, close.</summary>
