@@ -206,9 +206,9 @@ namespace Play
                 control.AchivmentsPanel[i] = Obj(tabs[i] + "Achivments", panel);
             }
             control.AchivmentsGeneralScript = Tiles<UiAchivmentsGeneral>(control.AchivmentsPanel[0].transform);
-            control.AchivmentsSomtumScript = new UiAchivmentsSomtum[0];
-            control.AchivmentsRadkhaoScript = new UiAchivmentsRadKhao[0];
-            control.AchivmentsIcepopScript = new UiAchivmentsIcePop[0];
+            control.AchivmentsSomtumScript = Tiles<UiAchivmentsSomtum>(control.AchivmentsPanel[1].transform);
+            control.AchivmentsRadkhaoScript = Tiles<UiAchivmentsRadKhao>(control.AchivmentsPanel[2].transform);
+            control.AchivmentsIcepopScript = Tiles<UiAchivmentsIcePop>(control.AchivmentsPanel[3].transform);
             return control;
         }
 
