@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using SmartLocalization;
+using SmartLocalization.Editor;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityHost;
@@ -45,6 +46,23 @@ namespace Tests
                 Assert.Equal("English_Font", run.Get<Text>("MusicLabel").font.name);
                 Assert.Equal("Logo_0", run.Get<Image>("Logo").sprite.name);
                 Assert.Empty(Runtime.Errors);
+            }
+        }
+
+        [Fact]
+        public void BothLanguageFilesHoldEveryKeyOfMainScenesTexts()
+        {
+            using (var run = new GameRun())
+            {
+                run.StartToMain().Do("press ShopButton", "wait 0.1");
+                var keys = Runtime.AllObjects().SelectMany(g => g.GetComponents<ControlLangaugeText>().Select(t => t.KeyValue)
+                    .Concat(g.GetComponents<LocalizedText>().Select(t => t.localizedKey))).Distinct().ToList();
+                Assert.Contains("Shop", keys);
+                foreach (string language in new[] { "en", "th" })
+                {
+                    var lines = File.ReadAllLines(Path.Combine(LanguageManager.Folder, language + ".txt"));
+                    Assert.Empty(keys.Where(k => !lines.Any(l => l.StartsWith(k + "="))));
+                }
             }
         }
 

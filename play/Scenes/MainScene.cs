@@ -1,7 +1,9 @@
 // Scene stand-in: MainScene, the main menu hub: the stalls and their unlock panel, the daily
-// reward, the free gift, the shop (in-app purchase), the achievements panel and the options.
+// reward, the free gift, the shop (in-app purchase), the achievements panel, the options and the
+// social buttons.
 using System;
 using System.Reflection;
+using IndigoBunting.SocialSharing;
 using SmartLocalization.Editor;
 using UnityEngine;
 using UnityEngine.UI;
@@ -34,6 +36,7 @@ namespace Play
             DailyReward(canvas.transform);
             FreeGift(canvas.transform);
             Options(canvas.transform);
+            Social(canvas.transform);
         }
 
         /// <summary>A stall button: its sign (first child), its free ticket, ButtonGo on click.</summary>
@@ -162,6 +165,29 @@ namespace Play
             toggle.graphic = Picture("Checkmark", go.transform);
             Obj("Label", go.transform, typeof(Text), typeof(Outline));
             toggle.onValueChanged.AddPersistentListener(go.GetComponent(script), method);
+        }
+
+        /// <summary>
+        /// Facebook (login, share, invite, with its status text), Twitter, rate us (its button
+        /// opens the panel, not now closes it) and sharing a screenshot and a picture.
+        /// </summary>
+        static void Social(Transform parent)
+        {
+            FacebookManager facebook = Obj("Facebook", parent, typeof(FacebookManager)).GetComponent<FacebookManager>();
+            facebook.txtStatus = Label("FacebookStatus", facebook.transform);
+            Button("FacebookLogin", facebook.transform, facebook, "LoginWithFB");
+            Button("FacebookShare", facebook.transform, facebook, "Share");
+            Button("FacebookInvite", facebook.transform, facebook, "Invite");
+            Button("TwitterButton", parent, Obj("Twitter", parent, typeof(TwitterManager)).GetComponent<TwitterManager>(), "PressedTwitterButton");
+            RateUs rate = Obj("RateUs", parent, typeof(RateUs)).GetComponent<RateUs>();
+            rate.RateusPanel = Picture("RateusPanel", rate.transform).gameObject.Inactive();
+            Label("Text", rate.RateusPanel.transform).gameObject.AddComponent<LocalizedText>().localizedKey = "RateUsText";
+            Localized(Label("Text", Button("RateItNow", rate.RateusPanel.transform, rate, "ClickRateItNowButton").transform), "RateItNow");
+            Localized(Label("Text", Button("NotNow", rate.RateusPanel.transform, rate.RateusPanel, "SetActive", false).transform), "NotNow");
+            Button("RateUsButton", parent, rate.RateusPanel, "SetActive", true);
+            Example share = Obj("Share", parent, typeof(SocialSharing), typeof(Example)).GetComponent<Example>();
+            Set(share, "text", "Come and cook street food with me!");
+            Button("ShareButton", parent, share, "Click");
         }
 
         /// <summary>The purchase panel (tag "IAP"): a button a pack, the confirm panel, close.</summary>
