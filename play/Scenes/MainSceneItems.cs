@@ -1,10 +1,8 @@
-// Scene stand-in: the parts of MainScene, the main menu hub, that no other scene holds: the
-// Icecream stall button, the item records (InsertData, DataLoader), the upgrade cooldown timer
-// (TestCoolDown) and the upgrade tips (UpgradeTips).
+// Scene stand-in: parts of MainScene, the main menu hub: the item records (InsertData,
+// DataLoader), the upgrade cooldown timer (TestCoolDown) and the upgrade tips (UpgradeTips).
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityHost;
 using static Play.SceneKit;
 
 namespace Play
@@ -30,8 +28,6 @@ namespace Play
 
         static void MainSceneItems(Transform canvas)
         {
-            IcecreamStall(canvas);
-
             // InsertData comes first, so the record that DataLoader reads is there.
             InsertData insert = Obj("InsertData", null, typeof(InsertData)).GetComponent<InsertData>();
             insert.InsertItemName = "Coconut ice cream";
@@ -59,47 +55,6 @@ namespace Play
             tips.StartPrice_String = Enumerable.Range(0, foods).Select(i => TipFoods[i, 0]).ToArray();
             tips.StartPrice_Pos = new Vector2[foods];
             tips.Tips_String = Enumerable.Range(0, foods).Select(i => TipFoods[i, 1]).ToArray();
-        }
-
-        /// <summary>
-        /// The Icecream stall button, one of the unlock panel's stall buttons: the hub's panel when
-        /// the scene has one, else a panel of its own.
-        /// </summary>
-        static void IcecreamStall(Transform canvas)
-        {
-            UnLockLevelStage stall = Obj("IcecreamStall", canvas, typeof(Image), typeof(Button), typeof(UnLockLevelStage)).GetComponent<UnLockLevelStage>();
-            stall.thisStage = ControlUnlockStage.stageEnum.Icecream;
-            stall.GetComponent<Button>().onClick.AddPersistentListener(stall, "ButtonGo");
-            ControlUnlockStage control = Runtime.AllObjects().Select(go => go.GetComponent<ControlUnlockStage>()).FirstOrDefault(c => c != null) ?? UnlockPanel(canvas);
-            control.unlockStage = (control.unlockStage ?? new UnLockLevelStage[0]).Append(stall).ToArray();
-        }
-
-        /// <summary>The stall buttons' unlock panel, with the restaurant achievements that their count goes to.</summary>
-        static ControlUnlockStage UnlockPanel(Transform canvas)
-        {
-            ControlUnlockStage control = Obj("PanelUnlock", canvas, typeof(ControlUnlockStage)).GetComponent<ControlUnlockStage>();
-            control.buttonUnlock = Button("ButtonUnlock", control.transform, null, null);
-            Label("Text", control.buttonUnlock.transform);
-            // UiAchivmentsGeneral looks its panel up by this name.
-            Transform achivments = Obj("PanelAchivments", canvas).transform;
-            control.unlock2 = Achivment(achivments, UiAchivmentsGeneral.achivments.open2Resturant);
-            control.unlock3 = Achivment(achivments, UiAchivmentsGeneral.achivments.open3Resturant);
-            return control;
-        }
-
-        static UiAchivmentsGeneral Achivment(Transform panel, UiAchivmentsGeneral.achivments type)
-        {
-            UiAchivmentsGeneral a = Obj(type.ToString(), panel, typeof(Image), typeof(UiAchivmentsGeneral)).GetComponent<UiAchivmentsGeneral>();
-            a.tpyeAchivments = type;
-            a.UiAchivment_Sprite = new Sprite[3];
-            a.description = Label("Description", a.transform);
-            a.textAchivments = new[] { Label("Progress", a.transform), Label("Money", a.transform), Label("Gold", a.transform) };
-            a.picReward = new[] { Obj("MoneyReward", a.transform, typeof(Image)).GetComponent<Image>(), Obj("GoldReward", a.transform, typeof(Image)).GetComponent<Image>() };
-            a.AchivmentsBar_Img = Obj("Bar", a.transform, typeof(Image)).GetComponent<Image>();
-            Button collect = Button("Collect", a.transform, null, null);
-            a.parent = collect.gameObject;
-            a.CollectButton_Img = collect.GetComponent<Image>();
-            return a;
         }
     }
 }
