@@ -1,0 +1,105 @@
+// What the six upgrade scenes share: the three stalls' shop and kitchen cores hold the same slots
+// under the same names, and so do their items.
+using System;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+using Assets.SimpleAndroidNotifications;
+using static Play.SceneKit;
+
+namespace Play
+{
+    public static partial class Scenes
+    {
+        static void Set(Component script, string field, object value)
+        {
+            script.GetType().GetField(field).SetValue(script, value);
+        }
+
+        /// <summary>
+        /// The scene's own object for each slot named, under a parent, named after the slot (an
+        /// array slot gets one a place, as long as the array is, or the length given).
+        /// </summary>
+        static void Own(Component script, Transform parent, params string[] fields)
+        {
+            foreach (string field in fields)
+            {
+                Type type = script.GetType().GetField(field).FieldType;
+                if (!type.IsArray)
+                {
+                    Set(script, field, Part(field, parent, type));
+                    continue;
+                }
+                Array array = (Array)script.GetType().GetField(field).GetValue(script) ?? Array.CreateInstance(type.GetElementType(), 2);
+                for (int i = 0; i < array.Length; i++) array.SetValue(Part(field + "_" + i, parent, type.GetElementType()), i);
+                Set(script, field, array);
+            }
+        }
+
+        static object Part(string name, Transform parent, Type type)
+        {
+            if (type == typeof(GameObject)) return Obj(name, parent);
+            if (type == typeof(RectTransform)) return Obj(name, parent).transform;
+            GameObject go = type == typeof(Button) ? Obj(name, parent, typeof(Image), typeof(Button)) : Obj(name, parent, type);
+            return go.GetComponent(type);
+        }
+
+        /// <summary>
+        /// A shop upgrade scene's core (CoreUpGradeShop*): the stall's bars; the info panel with the
+        /// bars' preview, the pictures, prices, timer and the upgrade, reduce-time and close
+        /// buttons; the not-enough, reduce-time and after-upgrade panels; the TimeClock prefab.
+        /// </summary>
+        static T ShopCore<T>(Transform canvas) where T : MonoBehaviour
+        {
+            T core = Obj("CoreUpGradeShop", canvas, typeof(T)).GetComponent<T>();
+            Transform t = core.transform;
+            Own(core, t, "customerWaittimesBarShow", "extraClientBarShow", "moneyBonusBarShow", "clock", "panelInfo", "panelNotEnoughMoney", "panelReduceTimeUpgrade", "panelAfterUpgrade");
+            Transform info = Find(core, "panelInfo");
+            Own(core, info, "customerWaittimesBar", "extraClientBar", "moneyBonusBar", "picShow", "picShow2", "picShow3", "arrowShow", "CashPanel", "GoldPanel", "FinishNowPanel", "timer", "buttonUpgrade");
+            Own(core, Find(core, "CashPanel"), "cashShow");
+            Own(core, Find(core, "GoldPanel"), "goldShow");
+            Own(core, Find(core, "FinishNowPanel"), "finishnowShow");
+            Set(core, "ReduceTimeButtonObj", Button("ReduceTimeButtonObj", info, core, "ClickReduceTime").gameObject);
+            Obj("WarningSeason", info);
+            Button("CloseInfo", info, core, "CloseInfo");
+            Button("Close", Find(core, "panelNotEnoughMoney"), core, "ClosePanelNotEnoughMoney");
+            Own(core, Find(core, "panelReduceTimeUpgrade"), "ReduceTimerButton", "ReduceTimerTxt");
+            Set(core, "ReduceTimerSprite", Sprites("ReduceTimerSprite", 2));
+            Own(core, Find(core, "panelAfterUpgrade"), "background_Rect", "blueshadow_Rect");
+            Button("Continue", Find(core, "panelAfterUpgrade"), core, "ClickMovetoNextLevel");
+            Find(core, "panelAfterUpgrade").gameObject.SetActive(false);
+            Set(core, "timeClockPrefab", TimeClockPrefab());
+            Obj("NotificationUpgrade", null, typeof(NotificationUpgrade));
+            return core;
+        }
+
+        static Transform Find(Component script, string field)
+        {
+            return ((GameObject)script.GetType().GetField(field).GetValue(script)).transform;
+        }
+
+        /// <summary>
+        /// A shop item (ControlUpGradeShop*), named as its code names it: its picture, its level
+        /// board (a button, its stars the first child) and its timer board; props, the extra
+        /// pictures some items show by level.
+        /// </summary>
+        static T ShopItem<T>(string name, Transform parent, Component core, int props = 0) where T : MonoBehaviour
+        {
+            T item = Obj(name, parent, typeof(Image), typeof(T)).GetComponent<T>();
+            GameObject board = Obj("BoardLevel", item.transform, typeof(Image), typeof(Button));
+            Obj("Star", board.transform, typeof(Image), typeof(Animator));
+            Set(item, "boardLevel", board.GetComponent<Image>());
+            GameObject time = Obj("BoardTime", item.transform);
+            Set(item, "boardTime", time);
+            Set(item, "timeText", Label("TimeText", time.transform));
+            Set(item, "coreUpGradeShop", core);
+            if (props > 0)
+            {
+                var images = new Image[props];
+                for (int i = 0; i < props; i++) images[i] = Obj("Prop_" + i, item.transform, typeof(Image)).GetComponent<Image>();
+                Set(item, "probpicShow", images);
+            }
+            return item;
+        }
+    }
+}
