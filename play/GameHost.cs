@@ -2,11 +2,13 @@
 // loads by name, runs the frames, and turns typed commands into taps, drags and button presses,
 // printing what the screen holds.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Text;
 using UnityEngine;
 using UnityEngine.UI;
@@ -80,14 +82,27 @@ namespace Play
             Runtime.Reset();
             SmartLocalization.LanguageManager.Reset();
             Application.OpenedUrls.Clear();
-            foreach (Type t in typeof(CheckConnect).Assembly.GetTypes())
+            // A type initializer runs once a process (invoking it again does nothing), so the values
+            // it gives are kept from the first start and put back; the lists it makes start empty.
+            if (initialStatics == null)
             {
-                if (t.IsGenericTypeDefinition) continue;
-                foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-                t.TypeInitializer?.Invoke(null, null);
+                initialStatics = new Dictionary<FieldInfo, object>();
+                foreach (Type t in typeof(CheckConnect).Assembly.GetTypes())
+                {
+                    if (t.IsGenericTypeDefinition) continue;
+                    RuntimeHelpers.RunClassConstructor(t.TypeHandle);
+                    foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                        if (!f.IsLiteral) initialStatics[f] = f.GetValue(null);
+                }
+            }
+            foreach (KeyValuePair<FieldInfo, object> s in initialStatics)
+            {
+                if (s.Value is IList list && !(list is Array)) list.Clear();
+                if (!s.Key.IsInitOnly) s.Key.SetValue(null, s.Value);
             }
         }
+
+        static Dictionary<FieldInfo, object> initialStatics;
 
         // ---- commands ----
 
