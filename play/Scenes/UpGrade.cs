@@ -44,6 +44,15 @@ namespace Play
             return go.GetComponent(type);
         }
 
+        /// <summary>A shop upgrade scene: its core and its items, each with props pictures.</summary>
+        static TCore Shop<TCore, TItem>(int props, params string[] items) where TCore : MonoBehaviour where TItem : MonoBehaviour
+        {
+            Transform canvas = Obj("Canvas", null, typeof(Canvas)).transform;
+            TCore core = ShopCore<TCore>(canvas);
+            foreach (string item in items) ShopItem<TItem>(item, canvas, core, props);
+            return core;
+        }
+
         /// <summary>
         /// A shop upgrade scene's core (CoreUpGradeShop*): the stall's bars; the info panel with the
         /// bars' preview, the pictures, prices, timer and the upgrade, reduce-time and close

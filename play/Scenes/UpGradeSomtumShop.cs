@@ -8,14 +8,12 @@ namespace Play
     {
         static void UpGradeSomtumShop()
         {
-            Transform canvas = Obj("Canvas", null, typeof(Canvas)).transform;
-            CoreUpGradeShopSomtum core = ShopCore<CoreUpGradeShopSomtum>(canvas);
+            CoreUpGradeShopSomtum core = Shop<CoreUpGradeShopSomtum, ControlUpGradeShopSomtum>(0, "Fan", "Table", "Radio", "Vehicle", "CookerHood", "Lucky", "SignsLight", "Sink", "SignsShop");
             core.UseFreeUpgradeButton = Button("UseFreeUpgradeButton", core.panelInfo.transform, core, "ClickUseFreeUpgrade").gameObject;
             // The sunshade stands behind the stall up to level 2 and in front of it at 3.
+            Transform canvas = core.transform.parent;
             Transform[] umbrella = { Obj("UmbellaBehind", canvas).transform, Obj("UmbellaFront", canvas).transform };
             ShopItem<ControlUpGradeShopSomtum>("Umbella", umbrella[0], core).UmbellaParentTrans = umbrella;
-            foreach (string item in new[] { "Fan", "Table", "Radio", "Vehicle", "CookerHood", "Lucky", "SignsLight", "Sink", "SignsShop" })
-                ShopItem<ControlUpGradeShopSomtum>(item, canvas, core);
         }
     }
 }
