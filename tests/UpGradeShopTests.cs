@@ -45,7 +45,7 @@ namespace Tests
             ["IcePop"] = new[] { "UpGradeIcePopShop", "IcePop", "Icebox", "UnlockKanom", "Level_IcePop", "IcePopStage" },
         };
 
-        static string Text(GameRun run, string path) { return run.Get<UnityEngine.UI.Text>(path).text; }
+        internal static string Text(GameRun run, string path) { return run.Get<UnityEngine.UI.Text>(path).text; }
 
         static float Fill(GameRun run, string path) { return run.Get<UnityEngine.UI.Image>(path).fillAmount; }
 

@@ -110,5 +110,70 @@ namespace Play
             }
             return item;
         }
+
+        /// <summary>A kitchen upgrade scene of items that show their level on trays: its core and its items.</summary>
+        static void Kitchen<TCore, TItem>(string select, params (string, int)[] items) where TCore : MonoBehaviour where TItem : MonoBehaviour
+        {
+            Transform canvas = Obj("Canvas", null, typeof(Canvas)).transform;
+            TCore core = KitchenCore<TCore>(canvas);
+            foreach ((string name, int unlockLevel) in items)
+                KitchenItem<TItem>(name, unlockLevel, canvas, core, select, "Trays_Image");
+        }
+
+        /// <summary>
+        /// A kitchen upgrade scene's core (CoreUpGradeKitChen*): the upgrade panel with the item's
+        /// name, pictures (an in-bowl picture the first child of each), comparison, description,
+        /// prices, XP, the full-upgrade badges and the upgrade and close buttons; the not-enough
+        /// panel.
+        /// </summary>
+        static T KitchenCore<T>(Transform canvas) where T : MonoBehaviour
+        {
+            T core = Obj("CoreUpGradeKitChen", canvas, typeof(T)).GetComponent<T>();
+            Own(core, core.transform, "panelShow", "panelNotEnoughMoney");
+            Transform panel = Find(core, "panelShow");
+            panel.gameObject.AddComponent<Image>();
+            Set(core, "panelShow_Sprite", Sprites("panelShow_Sprite", 2));
+            Set(core, "fullyupgrade", new GameObject[5]);
+            Own(core, panel, "nameItem", "nameFullUpgrade", "picShow", "picShow2", "picShow3", "arrow", "descriptionbox", "fullyupgrade", "xpPlus", "discripTionText", "min", "max", "priceObj");
+            foreach (string pic in new[] { "picShow", "picShow2", "picShow3" })
+                Obj("InBowl", ((Image)core.GetType().GetField(pic).GetValue(core)).transform, typeof(Image));
+            var prices = (GameObject[])core.GetType().GetField("priceObj").GetValue(core);
+            Set(core, "priceText", new[] { Label("priceText_0", prices[0].transform).gameObject, Label("priceText_1", prices[1].transform).gameObject });
+            Set(core, "buttonUpGrade", Button("buttonUpGrade", panel, core, "TouchUpGrade").gameObject);
+            Button("ClosePanel", panel, core, "ClosePanel");
+            Button("Close", Find(core, "panelNotEnoughMoney"), core, "CloseNotEnoughMoney");
+            Find(core, "panelNotEnoughMoney").gameObject.SetActive(false);
+            return core;
+        }
+
+        /// <summary>
+        /// A kitchen item (ControlUpGradeKitChen*), named after its level key: a button that selects
+        /// it (select, the item's method), its stars the first child, its picture in the kitchen,
+        /// and the pictures that show its level (the arrays named, three each).
+        /// </summary>
+        static T KitchenItem<T>(string name, int unlockLevel, Transform parent, Component core, string select, params string[] levels) where T : MonoBehaviour
+        {
+            T item = Obj(name, parent, typeof(Image), typeof(Button), typeof(ButtonScaleClick), typeof(T)).GetComponent<T>();
+            item.GetComponent<Button>().onClick.AddPersistentListener(item, select);
+            Obj("Star", item.transform, typeof(Image));
+            Set(item, "pic", Obj("Pic", item.transform, typeof(Image)).GetComponent<Image>());
+            Set(item, "core", core);
+            Set(item, "unlockLevel", unlockLevel);
+            Set(item, "spriteStar", Sprites("spriteStar", 5));
+            Set(item, "spriteItem", Sprites("spriteItem", 4));
+            Set(item, "UIkitchen_Sprite", Sprites("UIkitchen_Sprite", 4));
+            foreach (string field in levels)
+            {
+                Type type = item.GetType().GetField(field).FieldType.GetElementType();
+                Array array = Array.CreateInstance(type, 3);
+                for (int i = 0; i < 3; i++)
+                {
+                    GameObject go = Obj(field + "_" + i, item.transform, typeof(Image));
+                    array.SetValue(type == typeof(Image) ? (object)go.GetComponent<Image>() : go.transform, i);
+                }
+                Set(item, field, array);
+            }
+            return item;
+        }
     }
 }
