@@ -136,6 +136,12 @@ namespace Play
 
         static readonly HashSet<(Component, string)> empty = new HashSet<(Component, string)>();
 
+        /// <summary>An inspector value of a field the scene can't name in code (a private [SerializeField] one).</summary>
+        public static void Set(object target, string field, object value)
+        {
+            target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
+        }
+
         public static Sprite Sprite(string name) { return new Sprite(name); }
 
         public static Sprite[] Sprites(string name, int count)

@@ -2,7 +2,6 @@
 // reward, the free gift, the shop (in-app purchase), the achievements panel, the options and the
 // social buttons.
 using System;
-using System.Reflection;
 using IndigoBunting.SocialSharing;
 using SmartLocalization.Editor;
 using UnityEngine;
@@ -286,12 +285,6 @@ namespace Play
         {
             text.gameObject.AddComponent<ControlLangaugeText>().KeyValue = key;
             return text;
-        }
-
-        /// <summary>An inspector value of a field, whatever its access.</summary>
-        static void Set(object target, string field, object value)
-        {
-            target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
         }
     }
 }
