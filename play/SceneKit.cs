@@ -21,6 +21,17 @@ namespace Play
         /// <summary>The prefabs made for the scene being built; Fill fills them too.</summary>
         internal static readonly List<GameObject> prefabs = new List<GameObject>();
 
+        static readonly HashSet<(Component, string)> empty = new HashSet<(Component, string)>();
+
+        /// <summary>
+        /// Inspector slots that the scene leaves empty, as a scene holds the references its code
+        /// sets at run time (a dragged item, a claimed buyer): Fill leaves them null.
+        /// </summary>
+        public static void Empty(Component component, params string[] fields)
+        {
+            foreach (string field in fields) empty.Add((component, field));
+        }
+
         /// <summary>A scene object; roots not placed by the scene stand apart, so no colliders meet by chance.</summary>
         public static GameObject Obj(string name, Transform parent = null, params Type[] components)
         {
@@ -136,15 +147,15 @@ namespace Play
         // ---- the one rule for every other inspector slot ----
 
         /// <summary>
-        /// Fills the inspector slots that the scene left empty, for the scene's objects and the
-        /// prefabs given: a null component field gets the component of that type on the object or
-        /// its children, else the first in the scene, else a new child named after the field with
-        /// that component; a null GameObject field gets the scene object of that name, else a new
-        /// child named after the field; a missing sprite, clip, font or texture is a blank
-        /// placeholder named after its field; a null array gets one default element; a null list
-        /// is empty; a null string is "". Engine components that a script asks its object for (in
-        /// its code, by GetComponent) are added, with a collider where it has mouse or trigger
-        /// messages, as Unity needs one for those.
+        /// Fills the inspector slots that the scene left empty (but those it marks Empty), for the
+        /// scene's objects and the prefabs given: a null component field gets the component of
+        /// that type on the object or its children, else the first in the scene, else a new child
+        /// named after the field with that component; a null GameObject field gets the scene
+        /// object of that name, else a new child named after the field; a missing sprite, clip,
+        /// font or texture is a blank placeholder named after its field; a null array gets one
+        /// default element; a null list is empty; a null string is "". Engine components that a
+        /// script asks its object for (in its code, by GetComponent) are added, with a collider
+        /// where it has mouse or trigger messages, as Unity needs one for those.
         /// </summary>
         public static void Fill()
         {
@@ -166,6 +177,7 @@ namespace Play
                     }
                 }
             }
+            empty.Clear();
         }
 
         static void AddAskedComponents(MonoBehaviour mb)
@@ -256,7 +268,7 @@ namespace Play
             {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (!Runtime.Serialized(f)) continue;
+                    if (!Runtime.Serialized(f) || empty.Contains((mb, f.Name))) continue;
                     object value = f.GetValue(mb);
                     Type ft = f.FieldType;
                     if (ft == typeof(string))
