@@ -521,6 +521,7 @@ namespace UnityHost
             {
                 Object obj = destroyQueue[0];
                 destroyQueue.RemoveAt(0);
+                if (obj is GameObject gone && !gone.destroyed) LeaveTouching(gone);
                 DestroyNow(obj);
             }
 
@@ -577,6 +578,21 @@ namespace UnityHost
                 if (!now.Contains(pair)) Message(pair, "OnTriggerExit2D");
             foreach ((Collider2D, Collider2D) pair in now)
                 Message(pair, previous.Contains(pair) ? "OnTriggerStay2D" : "OnTriggerEnter2D");
+        }
+
+        /// <summary>
+        /// A destroyed object's colliders leave what they touch at once, while both sides still
+        /// exist: OnTriggerExit2D on each side, as Unity's physics calls it on a collider's removal.
+        /// </summary>
+        static void LeaveTouching(GameObject go)
+        {
+            var going = new HashSet<GameObject>(Subtree(go));
+            foreach ((Collider2D, Collider2D) pair in touching.ToArray())
+            {
+                if (!going.Contains(pair.Item1.gameObject) && !going.Contains(pair.Item2.gameObject)) continue;
+                touching.Remove(pair);
+                Message(pair, "OnTriggerExit2D");
+            }
         }
 
         static void Message((Collider2D, Collider2D) pair, string message)
