@@ -279,6 +279,10 @@ namespace Tests
                 Assert.Equal(1, GameRun.Pref("LevelPlayer"));
                 Assert.Null(run.Find("LevelUpPanel(Clone)"));
                 Assert.Equal(0, GameRun.Pref("Money"));
+
+                // The first stage ended sends every end button to the kitchen upgrades.
+                run.Do("press SelectLevel", "wait 1");
+                Assert.Equal("UpGradeSomtumKitchen", Runtime.ActiveScene);
                 Assert.Empty(Runtime.Errors);
             }
         }
