@@ -1848,6 +1848,8 @@ public class CoreGameManager : MonoBehaviour {
                     if(level == 10 || level == 20 || level == 30) {
                         if(PlayerPrefs.GetInt("UmbellaLevelSomtum")<3) {
                             PanelSeason.SetActive(true);
+                        } else {
+                            endgameScript.ClickNextLevelButton();
                         }
                     } else {
                         endgameScript.ClickNextLevelButton();

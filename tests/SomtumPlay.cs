@@ -97,8 +97,8 @@ namespace Tests
 
         /// <summary>
         /// Serves the seated customers, one dish at a time, until the stage money reaches the sum
-        /// given: a somtum cooked to its chillies, sticky rice from the cup; every coin shown is
-        /// taken. A plate whose customer has gone goes to another who wants it, else to the bin.
+        /// given: a somtum cooked to its chillies, sticky rice from the cup, a grilled chicken;
+        /// every coin shown is taken. A plate whose customer has gone goes to another who wants it, else to the bin.
         /// </summary>
         public static void Earn(this GameRun run, int money, float seconds)
         {
@@ -107,6 +107,10 @@ namespace Tests
                 for (int buyer = 1; buyer <= 4; buyer++)
                     if (System.Math.Abs(run.Find("Money_" + buyer).transform.position.y - 5.1f) < 0.01f) run.Do("tap Money_" + buyer);
                 if (int.Parse(run.Get<Text>("Canvas/MoneyStage").text) >= money) return true;
+                // The open grill places (shown from level 6, as far as the tray upgrade goes) keep grilling.
+                Chicken[] grill = Enumerable.Range(1, 4).Select(i => run.Get<Chicken>("Chicken_" + i)).ToArray();
+                foreach (Chicken place in grill)
+                    if (place.state == 0 && place.GetComponent<SpriteRenderer>().enabled) run.Do("tap " + place.name);
                 GameObject left = run.Find("PlateSomtum(Clone)");
                 if (left != null)
                 {
@@ -126,6 +130,12 @@ namespace Tests
                     else if (dish.StartsWith("StickyRice"))
                     {
                         run.Do("drag StickRiceCup Buyer_" + buyer);
+                    }
+                    else if (dish.StartsWith("Chicken"))
+                    {
+                        Chicken ready = grill.FirstOrDefault(c => c.state == 1);
+                        if (ready == null) continue;
+                        run.Do("drag " + ready.name + " Buyer_" + buyer);
                     }
                     return false;
                 }

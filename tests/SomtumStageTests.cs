@@ -286,5 +286,28 @@ namespace Tests
                 Assert.Empty(Runtime.Errors);
             }
         }
+
+        [Fact]
+        public void Level10WonWithTheUmbrellaBoughtPaysItsGoldOnceAndNextPlaysTheRainLevel()
+        {
+            using (var run = new GameRun())
+            {
+                PlayerPrefs.SetInt("ShowSuggestPanel", 2);
+                PlayerPrefs.SetInt("RateUs", 1);
+                run.Player(SomtumPlay.Record(10, "UmbellaLevelSomtum=3", "LevelSomtumFood=3", "LevelStickRiceFood=3", "LevelChickenFood=3", "LevelSpeedMortar=3", "LevelSpeedPapaya=3", "LevelPapaya=3", "LevelTrayChickenSomtum=3", "LevelSpeedChickenSomtum=3", "CustomerWaittimesSomtum=100"));
+                run.Play(10).Do("tap PanelGameStart").Earn(310, 170f);
+                run.ToEnd();
+                int gold = GameRun.Pref("Gold");
+                Assert.True(run.Find("RewardEnd_Lv10").activeSelf);
+                run.Do("press RewardEnd_Lv10/Get", "wait 0.1");
+                Assert.Equal(gold + 3, GameRun.Pref("Gold"));
+                Assert.Equal(1, GameRun.Pref("RewardSomtumLv10"));
+                Assert.False(run.Find("RewardEnd_Lv10").activeSelf);
+
+                run.Do("press ReplayOrNext", "wait 1");
+                Assert.Equal(11, run.Get<CoreGameManager>("CounterCoreGame").level);
+                Assert.Empty(Runtime.Errors);
+            }
+        }
     }
 }
