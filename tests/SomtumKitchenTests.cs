@@ -178,6 +178,7 @@ namespace Tests
                 run.Player(SomtumPlay.Record(12, "UmbellaLevelSomtum=" + umbrella)).ToSelect().Do("press Level_11");
                 if (umbrella < 3) run.Do("press PanelSeason/Play");
                 run.Do("wait 1").Until(() => run.Order(1).Length > 0, 20f);
+                Assert.Equal(11, run.Get<CoreGameManager>("CounterCoreGame").level);
                 Assert.True(run.Get<ParticleSystem>("Canvas/Rain").isPlaying);
                 float patience = run.Get<BuyerSomtum>("Buyer_1").delayTimeWait;
                 run.Do("wait 2");

@@ -15,7 +15,7 @@ namespace Tests
         /// <summary>A returning player's server record: Somtum levels open up to open, and the columns given ("Column=value").</summary>
         public static Dictionary<string, string> Record(int open, params string[] columns)
         {
-            var record = new Dictionary<string, string> { ["Level"] = "1", ["UnlockSomtum"] = open.ToString(), ["LevelNoMortar"] = "1" };
+            var record = new Dictionary<string, string> { ["Level"] = "1", ["UnlockSomtum"] = open.ToString() };
             foreach (string column in columns) record[column.Split('=')[0]] = column.Split('=')[1];
             return record;
         }

@@ -29,8 +29,9 @@ namespace Tests
             }
         }
 
+        /// <summary>The season panel's play button: SomtumKitchenTests.RainDrain.</summary>
         [Fact]
-        public void ARainLevelWithoutTheUmbrellaAsksFirst()
+        public void ARainLevelWithoutTheUmbrellaAsksFirstAndItsUpgradeGoesToTheShop()
         {
             using (var run = new GameRun())
             {
@@ -40,12 +41,6 @@ namespace Tests
                 run.Do("press PanelSeason/Upgrade", "wait 1");
                 Assert.Equal("UpGradeSomtumShop", Runtime.ActiveScene);
                 Assert.Equal(1, GameRun.Pref("OpenSeasonWarning"));
-            }
-            using (var run = new GameRun())
-            {
-                run.Player(SomtumPlay.Record(12, "UmbellaLevelSomtum=1")).ToSelect().Do("press Level_11", "press PanelSeason/Play", "wait 1");
-                Assert.Equal("SomtumStage", Runtime.ActiveScene);
-                Assert.Equal(11, run.Get<CoreGameManager>("CounterCoreGame").level);
                 Assert.Empty(Runtime.Errors);
             }
         }
