@@ -49,9 +49,10 @@ namespace Tests
         /// <summary>Runs the frames until done holds, at most the seconds given.</summary>
         public static void Until(this GameRun run, System.Func<bool> done, float seconds)
         {
-            for (float t = 0f; !done(); t += 0.1f)
+            float end = Runtime.Time + seconds;
+            while (!done())
             {
-                Assert.True(t < seconds, "not done in " + seconds + " s");
+                Assert.True(Runtime.Time < end, "not done in " + seconds + " s");
                 run.Do("wait 0.1");
             }
         }
@@ -87,7 +88,7 @@ namespace Tests
             run.Do("tap LogicSomtumTray", "tap Mortar(Clone)/Somtum");
         }
 
-        /// <summary>Serves the customer a somtum with the chillies it ordered, and takes the coin once the order is done.</summary>
+        /// <summary>Serves the customer a somtum with the chillies given; takes the coin once the order is done.</summary>
         public static void ServeSomtum(this GameRun run, int buyer, int chillies)
         {
             run.Somtum(chillies);
@@ -98,7 +99,8 @@ namespace Tests
         /// <summary>
         /// Serves the seated customers, one dish at a time, until the stage money reaches the sum
         /// given: a somtum cooked to its chillies, sticky rice from the cup, a grilled chicken;
-        /// every coin shown is taken. A plate whose customer has gone goes to another who wants it, else to the bin.
+        /// every coin shown is taken. A plate whose customer has gone goes to another who wants
+        /// it, else to the bin.
         /// </summary>
         public static void Earn(this GameRun run, int money, float seconds)
         {
