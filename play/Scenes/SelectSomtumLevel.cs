@@ -8,6 +8,7 @@ namespace Play
 {
     public static partial class Scenes
     {
+        /// <summary>The Somtum levels with a first-clear reward.</summary>
         static readonly int[] somtumRewardLevels = { 3, 5, 7, 10, 12, 14, 18, 20 };
 
         static void SelectSomtumLevel()

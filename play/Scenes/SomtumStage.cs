@@ -61,9 +61,8 @@ namespace Play
             core.levelStart = Label("Level", board.transform);
             core.goalStart = Label("Goal", board.transform);
             core.goalMoneyStart = Label("GoalMoney", board.transform);
-            int[] rewardLevels = { 3, 5, 7, 10, 12, 14, 18, 20 };
             for (int i = 0; i < 8; i++)
-                core.panelRewardStart[i] = Obj("RewardStart_Lv" + rewardLevels[i], core.panelGameStart.transform).Inactive();
+                core.panelRewardStart[i] = Obj("RewardStart_Lv" + somtumRewardLevels[i], core.panelGameStart.transform).Inactive();
 
             GameObject levelBoard = Obj("LevelBoard", canvas.transform, typeof(ExpUiCenter));
             var exp = levelBoard.GetComponent<ExpUiCenter>();
@@ -335,10 +334,9 @@ namespace Play
             core.panelRewardEnd[0] = Obj("RewardFrame", canvas.transform).Inactive();
             Button("MaybeLater", core.panelRewardEnd[0].transform, core, "ClickMaybeLater");
             string[] rewards = { "GetRewardLevel3", "GetRewardLevel5", "GetRewardLevel8", "GetRewardLevel10", "GetRewardLevel12", "GetRewardLevel14", "GetRewardLevel18", "GetRewardLevel20" };
-            int[] levels = { 3, 5, 7, 10, 12, 14, 18, 20 };
             for (int i = 0; i < 8; i++)
             {
-                core.panelRewardEnd[i + 1] = Obj("RewardEnd_Lv" + levels[i], canvas.transform).Inactive();
+                core.panelRewardEnd[i + 1] = Obj("RewardEnd_Lv" + somtumRewardLevels[i], canvas.transform).Inactive();
                 Button("Get", core.panelRewardEnd[i + 1].transform, core, rewards[i]);
             }
         }
