@@ -55,7 +55,6 @@ namespace Tests
                 Assert.Equal("SomtumStory", Runtime.ActiveScene);
                 run.Do("press Next", "wait 0.6");
                 Assert.Equal("SelectSomtumLevel", Runtime.ActiveScene);
-                Assert.Contains("Scene 'SelectSomtumLevel' couldn't be loaded because it has not been added to the build settings.", run.Output);
                 PlayerPrefs.SetInt("SomtumStory", 1);
                 BackToMain(run);
                 run.Do("press Somtum", "wait 0.1");
