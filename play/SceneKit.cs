@@ -75,6 +75,18 @@ namespace Play
             }
         }
 
+        static readonly HashSet<(Component, string)> leftEmpty = new HashSet<(Component, string)>();
+
+        /// <summary>
+        /// Inspector slots that the scene leaves empty (None) on purpose, as the code fills them
+        /// while it runs (a bowl's buyer, a tray's dish); Fill passes them by.
+        /// </summary>
+        public static T LeaveEmpty<T>(this T component, params string[] fields) where T : Component
+        {
+            foreach (string field in fields) leftEmpty.Add((component, field));
+            return component;
+        }
+
         static bool IsAsset(GameObject go)
         {
             return !Runtime.Roots.Contains(go.transform.root.gameObject);
@@ -142,7 +154,7 @@ namespace Play
         /// that component; a null GameObject field gets the scene object of that name, else a new
         /// child named after the field; a missing sprite, clip, font or texture is a blank
         /// placeholder named after its field; a null array gets one default element; a null list
-        /// is empty; a null string is "". Engine components that a script asks its object for (in
+        /// is empty; a null string is "". Slots marked with LeaveEmpty stay empty. Engine components that a script asks its object for (in
         /// its code, by GetComponent) are added, with a collider where it has mouse or trigger
         /// messages, as Unity needs one for those.
         /// </summary>
@@ -166,6 +178,7 @@ namespace Play
                     }
                 }
             }
+            leftEmpty.Clear();
         }
 
         static void AddAskedComponents(MonoBehaviour mb)
@@ -256,7 +269,7 @@ namespace Play
             {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (!Runtime.Serialized(f)) continue;
+                    if (!Runtime.Serialized(f) || leftEmpty.Contains((mb, f.Name))) continue;
                     object value = f.GetValue(mb);
                     Type ft = f.FieldType;
                     if (ft == typeof(string))
