@@ -521,6 +521,7 @@ namespace UnityHost
             {
                 Object obj = destroyQueue[0];
                 destroyQueue.RemoveAt(0);
+                if (obj is GameObject dying && !dying.destroyed) LeaveContacts(dying);
                 DestroyNow(obj);
             }
 
@@ -577,6 +578,24 @@ namespace UnityHost
                 if (!now.Contains(pair)) Message(pair, "OnTriggerExit2D");
             foreach ((Collider2D, Collider2D) pair in now)
                 Message(pair, previous.Contains(pair) ? "OnTriggerStay2D" : "OnTriggerEnter2D");
+        }
+
+        /// <summary>
+        /// A destroyed object's colliders leave their contacts at once, as Unity's 2D physics does
+        /// (Physics2D.callbacksOnDisable): each collider still touching gets OnTriggerExit2D while
+        /// the destroyed object is still whole.
+        /// </summary>
+        static void LeaveContacts(GameObject go)
+        {
+            var dying = new HashSet<GameObject>(Subtree(go));
+            foreach ((Collider2D, Collider2D) pair in touching.ToArray())
+            {
+                bool first = dying.Contains(pair.Item1.gameObject), second = dying.Contains(pair.Item2.gameObject);
+                if (!first && !second) continue;
+                touching.Remove(pair);
+                if (!first) Deliver(pair.Item1, pair.Item2, "OnTriggerExit2D");
+                if (!second) Deliver(pair.Item2, pair.Item1, "OnTriggerExit2D");
+            }
         }
 
         static void Message((Collider2D, Collider2D) pair, string message)
