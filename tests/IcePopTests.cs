@@ -260,6 +260,31 @@ namespace Tests
         }
 
         [Fact]
+        public void UpgradedToppingsRaiseWhatAServedBowlPays()
+        {
+            int[] price = { 0, 10, 8, 6, 10 };
+            using (GameRun run = Returning(13, ("LevelWaterNutIcePop", 3), ("LevelBlackJellyIcePop", 2), ("LevelBlueJellyIcePop", 1), ("LevelCrispyWaterIcePop", 3)))
+            {
+                Play(run, 13);
+                var served = new HashSet<int>();
+                while (served.Count < 4)
+                {
+                    int n = WaitForOrder(run, c => c.foodSort.All(f => f == 1));
+                    BuyerIcePop b = Buyer(run, n);
+                    int pays = 0;
+                    for (int i = 0; i < b.randomNumberFood; i++)
+                    {
+                        pays += 8 + price[b.icePopTypeOne[i]] + price[b.icePopTypeTwo[i]] + 2;
+                        served.UnionWith(new[] { b.icePopTypeOne[i], b.icePopTypeTwo[i] }.Where(t => t != 0));
+                    }
+                    Assert.Equal(pays, ServeBowls(run, n));
+                    run.Do("tap Coin" + n);
+                }
+                Assert.Empty(Runtime.Errors);
+            }
+        }
+
+        [Fact]
         public void PassingAStageSavesStarsLevelAndMoneyWithItsBonusOnTheServer()
         {
             using (GameRun run = Returning(2, ("LevelBowlIcePop", 3), ("LevelWaterNutIcePop", 3), ("LevelBlackJellyIcePop", 3), ("LevelWaterRedIcePop", 3), ("MoneyBonusIcePop", 20)))
