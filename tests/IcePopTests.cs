@@ -28,7 +28,7 @@ namespace Tests
             Assert.Equal("SelectIcePopLevel", Runtime.ActiveScene);
         }
 
-        internal static CoreGameManagerIcePop Play(GameRun run, int level)
+        internal static CoreGameManagerIcePop PlayLevel(GameRun run, int level)
         {
             ToSelect(run);
             run.Do("press \"Level " + level + "\"", "wait 1");
@@ -126,7 +126,7 @@ namespace Tests
         {
             using (GameRun run = Returning(10))
             {
-                Play(run, 2);
+                PlayLevel(run, 2);
                 int n = WaitForOrder(run);
                 BuyerIcePop b = Buyer(run, n);
                 // Level 2 asks for one bowl a customer, with toppings 1-2 and syrup 1.
@@ -173,7 +173,7 @@ namespace Tests
         {
             using (GameRun run = Returning(10))
             {
-                Play(run, 2);
+                PlayLevel(run, 2);
                 run.Do("wait 5");
                 MakeBowl(run, 2, 1, 1);
                 BowlIcePop bowl = run.Get<BowlIcePop>("BowlIcePop(Clone)");
@@ -198,7 +198,7 @@ namespace Tests
                     PlayerPrefs.SetInt("FirstTime" + topping, 1);
                     PlayerPrefs.SetInt("TimeToUse" + topping, 0);
                 }
-                Play(run, 2);
+                PlayLevel(run, 2);
                 run.Do("wait 5", "tap BowlStack", "tap IceCup", "drag IcePop_Bowl_1 \"BowlIcePop(Clone)\"", "drag SodaRed \"BowlIcePop(Clone)\"");
                 BowlIcePop bowl = run.Get<BowlIcePop>("BowlIcePop(Clone)");
                 Assert.Equal((0, 0), (bowl.popOne, bowl.sodaWater));
@@ -225,7 +225,7 @@ namespace Tests
         {
             using (GameRun run = Returning(10))
             {
-                Play(run, 2);
+                PlayLevel(run, 2);
                 int n = WaitForOrder(run);
                 BuyerIcePop b = Buyer(run, n);
                 int toppings = b.icePopTypeTwo[0] == 0 ? 1 : 2;
@@ -245,7 +245,7 @@ namespace Tests
         {
             using (GameRun run = Returning(10))
             {
-                Play(run, 2);
+                PlayLevel(run, 2);
                 int n = WaitForOrder(run);
                 BuyerIcePop b = Buyer(run, n);
                 MakeBowl(run, b.icePopTypeOne[0], b.icePopTypeTwo[0], 0);
@@ -265,7 +265,7 @@ namespace Tests
             int[] price = { 0, 10, 8, 6, 10 };
             using (GameRun run = Returning(13, ("LevelWaterNutIcePop", 3), ("LevelBlackJellyIcePop", 2), ("LevelBlueJellyIcePop", 1), ("LevelCrispyWaterIcePop", 3)))
             {
-                Play(run, 13);
+                PlayLevel(run, 13);
                 var served = new HashSet<int>();
                 while (served.Count < 4)
                 {
@@ -290,7 +290,7 @@ namespace Tests
             using (GameRun run = Returning(2, ("LevelBowlIcePop", 3), ("LevelWaterNutIcePop", 3), ("LevelBlackJellyIcePop", 3), ("LevelWaterRedIcePop", 3), ("MoneyBonusIcePop", 20)))
             {
                 PlayerPrefs.SetInt("ShowSuggestPanel", 2);
-                CoreGameManagerIcePop core = Play(run, 2);
+                CoreGameManagerIcePop core = PlayLevel(run, 2);
                 while (Stage < core.goalMoney[2])
                 {
                     int n = WaitForOrder(run);
@@ -321,7 +321,7 @@ namespace Tests
             using (GameRun run = Returning(5, ("Xp", 150)))
             {
                 PlayerPrefs.SetInt("ShowSuggestPanel", 2);
-                Play(run, 4);
+                PlayLevel(run, 4);
                 run.Do("wait 100");
                 Assert.Equal("Replay", run.Get<Image>("PanelEndGame/ReplayOrNext").sprite.name);
                 Assert.Equal(0, GameRun.Pref("IcePopLevel 4Star"));
