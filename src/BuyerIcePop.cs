@@ -1554,6 +1554,7 @@ public class BuyerIcePop : MonoBehaviour {
                             {
                                 delayTimeWait = checkTimeWait;
                             }
+                            i = randomNumberFood;
                             break;
                     }
                 }

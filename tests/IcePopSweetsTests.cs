@@ -105,5 +105,26 @@ namespace Tests
                 Assert.Empty(Runtime.Errors);
             }
         }
+
+        [Fact]
+        public void AGlassOfWaterAddsPatienceOnce()
+        {
+            using (GameRun run = Returning(25))
+            {
+                PlayLevel(run, 23);
+                BuyerIcePop b = Buyer(run, WaitForOrder(run, c => c.randomNumberFood > 1 && c.delayTimeWait < c.checkTimeWait - 5));
+                run.Do("wait 2");
+                float patience = b.delayTimeWait;
+                run.Do("drag Flask Buyer" + b.name.Last());
+                // The drag takes 8 frames; level 0 water adds 2 s.
+                Assert.Equal(patience - 0.4f + 2f, b.delayTimeWait, 1);
+                Assert.Null(run.Find("GlassWater(Clone)"));
+
+                // The flask gives one glass, then fills again in 10 s.
+                run.Do("drag Flask Buyer" + b.name.Last());
+                Assert.Equal(patience - 0.8f + 2f, b.delayTimeWait, 1);
+                Assert.Empty(Runtime.Errors);
+            }
+        }
     }
 }
