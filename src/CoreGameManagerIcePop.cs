@@ -1809,13 +1809,17 @@ public class CoreGameManagerIcePop : MonoBehaviour
 				endgameScript.ReplayOrNextBtn.GetComponent<Image>().sprite = endgameScript.ReplayOrNextSprite[1];
 				endgameScript.ReplayOrNextBtn.onClick.AddListener(delegate ()
 				{
-					// On these levels the season panel is shown instead of advancing, and nothing
-					// happens if the icebox is fully upgraded.
+					// On these levels the season panel is shown instead of advancing, unless the
+					// icebox is fully upgraded.
 					if (level == 10 || level == 11 || level == 19 || level == 20 || level == 29 || level == 30)
 					{
 						if (PlayerPrefs.GetInt("IceboxLevelIcePop") < 3)
 						{
 							PanelSeason.SetActive(true);
+						}
+						else
+						{
+							endgameScript.ClickNextLevelButton();
 						}
 					}
 					else if (level >= 1 && level <= 7)

@@ -316,6 +316,27 @@ namespace Tests
         }
 
         [Fact]
+        public void NextBeforeASeasonLevelPlaysItWhenTheIceboxIsUpgraded()
+        {
+            using (GameRun run = Returning(10, ("IceboxLevelIcePop", 3), ("LevelBowlIcePop", 3), ("LevelWaterNutIcePop", 3), ("LevelBlackJellyIcePop", 3),
+                ("LevelBlueJellyIcePop", 3), ("LevelWaterRedIcePop", 3), ("LevelWaterGreenIcePop", 3)))
+            {
+                PlayerPrefs.SetInt("ShowSuggestPanel", 2);
+                CoreGameManagerIcePop core = PlayLevel(run, 10);
+                while (Stage < core.goalMoney[0])
+                {
+                    int n = WaitForOrder(run, c => c.foodSort.All(f => f == 1));
+                    ServeBowls(run, n);
+                    run.Do("tap Coin" + n);
+                }
+                run.Do("wait 145", "press PanelEndGame/ReplayOrNext", "wait 1");
+                Assert.False(run.Find("PanelSeason").activeSelf);
+                Assert.Equal(11, run.Get<CoreGameManagerIcePop>("CounterCoreGame").level);
+                Assert.Empty(Runtime.Errors);
+            }
+        }
+
+        [Fact]
         public void ALostStageLevelsUpAndOffersAReplayAndAFreeTrialEndsAtLevelFive()
         {
             using (GameRun run = Returning(5, ("Xp", 150)))
