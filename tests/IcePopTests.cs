@@ -41,15 +41,15 @@ namespace Tests
             return run.Get<BuyerIcePop>("Customers/Buyer" + n);
         }
 
-        /// <summary>Waits until a customer shows an order that the test can serve, and gives its number (1-4).</summary>
-        internal static int WaitForOrder(GameRun run, Func<BuyerIcePop, bool> wanted = null)
+        /// <summary>Waits until a customer (or a homeless one, who takes any food) shows an order that the test can serve, and gives its number (1-4).</summary>
+        internal static int WaitForOrder(GameRun run, Func<BuyerIcePop, bool> wanted = null, bool homeless = false)
         {
             for (int s = 0; s < 400; s++)
             {
                 for (int n = 1; n <= 4; n++)
                 {
                     BuyerIcePop b = Buyer(run, n);
-                    if (b.stageBuyer == 2 && b.canPlace && b.typeBuyer < 16 && (wanted == null || wanted(b))) return n;
+                    if (b.stageBuyer == 2 && b.canPlace && (b.typeBuyer == 16) == homeless && (wanted == null || wanted(b))) return n;
                 }
                 run.Do("wait 0.5");
             }
@@ -337,19 +337,24 @@ namespace Tests
         }
 
         [Fact]
-        public void ALostStageLevelsUpAndOffersAReplayAndAFreeTrialEndsAtLevelFive()
+        public void ALostStageKeepsItsGoldLevelsUpAndOffersAReplayAndAFreeTrialEndsAtLevelFive()
         {
             using (GameRun run = Returning(5, ("Xp", 150)))
             {
                 PlayerPrefs.SetInt("ShowSuggestPanel", 2);
                 PlayLevel(run, 4);
+                // A homeless customer takes any bowl and leaves a gold coin.
+                int n = WaitForOrder(run, null, true);
+                MakeBowl(run, 1, 0, 0);
+                run.Do("drag \"BowlIcePop(Clone)\" Buyer" + n, "tap Coin" + n);
+                Assert.Equal((0, 1), (Stage, CoreGameManagerIcePop.goldTotalInStage));
                 run.Do("wait 100");
                 Assert.Equal("Replay", run.Get<Image>("PanelEndGame/ReplayOrNext").sprite.name);
                 Assert.Equal(0, GameRun.Pref("IcePopLevel 4Star"));
                 Assert.Equal(5, GameRun.Pref("Level_IcePop"));
                 // The experience reached level 3: the level board's panel paid its bonus.
                 Assert.NotNull(run.Find("Canvas/LevelUpPanel(Clone)"));
-                Assert.Equal((3, 200, 4), (GameRun.Pref("LevelPlayer"), GameRun.Pref("Money"), GameRun.Pref("Gold")));
+                Assert.Equal((3, 200, 1 + 4), (GameRun.Pref("LevelPlayer"), GameRun.Pref("Money"), GameRun.Pref("Gold")));
                 Assert.Equal("3", run.Server.Player(GameRun.Device)["Level"]);
                 run.Do("press PanelEndGame/SelectLevel", "wait 1");
                 Assert.Equal("SelectIcePopLevel", Runtime.ActiveScene);
