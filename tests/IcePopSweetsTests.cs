@@ -9,8 +9,6 @@ namespace Tests
     /// <summary>The ice-pop stage's sweets kitchen: mango sticky rice, khanom krok, waffles and water.</summary>
     public class IcePopSweetsTests
     {
-        static int Stage { get { return CoreGameManagerIcePop.moneyTotalInStage; } }
-
         [Fact]
         public void MangoStickyRiceIsPeeledPlatedAndServedAndAnEmptyStockRefillsFor30()
         {

@@ -77,7 +77,7 @@ namespace Tests
             return b.totalMoney;
         }
 
-        static int Stage { get { return CoreGameManagerIcePop.moneyTotalInStage; } }
+        internal static int Stage { get { return CoreGameManagerIcePop.moneyTotalInStage; } }
 
         [Fact]
         public void ChoosingAnOpenLevelShowsItsStarsAndLoadsItsStage()
