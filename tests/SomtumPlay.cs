@@ -3,7 +3,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using UnityHost;
 using Xunit;
@@ -23,9 +22,7 @@ namespace Tests
         /// <summary>Start-up, then the Somtum level select, as the main menu's Somtum stall opens it.</summary>
         public static GameRun ToSelect(this GameRun run)
         {
-            run.StartToMain();
-            SceneManager.LoadScene("SelectSomtumLevel");
-            run.Do("wait 0.1");
+            run.StartToMain().Do("press Somtum", "wait 0.1", "press Next", "wait 0.6");
             Assert.Equal("SelectSomtumLevel", Runtime.ActiveScene);
             return run;
         }

@@ -521,7 +521,7 @@ namespace UnityHost
             {
                 Object obj = destroyQueue[0];
                 destroyQueue.RemoveAt(0);
-                if (obj is GameObject gone && !gone.destroyed) LeaveTouching(gone);
+                if (obj is GameObject dying && !dying.destroyed) LeaveContacts(dying);
                 DestroyNow(obj);
             }
 
@@ -581,17 +581,20 @@ namespace UnityHost
         }
 
         /// <summary>
-        /// A destroyed object's colliders leave what they touch at once, while both sides still
-        /// exist: OnTriggerExit2D on each side, as Unity's physics calls it on a collider's removal.
+        /// A destroyed object's colliders leave their contacts at once, as Unity's 2D physics does
+        /// (Physics2D.callbacksOnDisable): each collider still touching gets OnTriggerExit2D while
+        /// the destroyed object is still whole.
         /// </summary>
-        static void LeaveTouching(GameObject go)
+        static void LeaveContacts(GameObject go)
         {
-            var going = new HashSet<GameObject>(Subtree(go));
+            var dying = new HashSet<GameObject>(Subtree(go));
             foreach ((Collider2D, Collider2D) pair in touching.ToArray())
             {
-                if (!going.Contains(pair.Item1.gameObject) && !going.Contains(pair.Item2.gameObject)) continue;
+                bool first = dying.Contains(pair.Item1.gameObject), second = dying.Contains(pair.Item2.gameObject);
+                if (!first && !second) continue;
                 touching.Remove(pair);
-                Message(pair, "OnTriggerExit2D");
+                if (!first) Deliver(pair.Item1, pair.Item2, "OnTriggerExit2D");
+                if (!second) Deliver(pair.Item2, pair.Item1, "OnTriggerExit2D");
             }
         }
 
