@@ -21,6 +21,9 @@ namespace Play
         /// <summary>The prefabs made for the scene being built; Fill fills them too.</summary>
         internal static readonly List<GameObject> prefabs = new List<GameObject>();
 
+        /// <summary>The slots the scene leaves at None in the inspector; Fill keeps them empty.</summary>
+        static readonly HashSet<(Object, string)> none = new HashSet<(Object, string)>();
+
         /// <summary>A scene object; roots not placed by the scene stand apart, so no colliders meet by chance.</summary>
         public static GameObject Obj(string name, Transform parent = null, params Type[] components)
         {
@@ -124,6 +127,13 @@ namespace Play
             return b;
         }
 
+        /// <summary>Leaves the named inspector slots at None: the game's code sets them while it plays.</summary>
+        public static T None<T>(this T component, params string[] fields) where T : Component
+        {
+            foreach (string field in fields) none.Add((component, field));
+            return component;
+        }
+
         public static Sprite Sprite(string name) { return new Sprite(name); }
 
         public static Sprite[] Sprites(string name, int count)
@@ -136,13 +146,13 @@ namespace Play
         // ---- the one rule for every other inspector slot ----
 
         /// <summary>
-        /// Fills the inspector slots that the scene left empty, for the scene's objects and the
-        /// prefabs given: a null component field gets the component of that type on the object or
-        /// its children, else the first in the scene, else a new child named after the field with
-        /// that component; a null GameObject field gets the scene object of that name, else a new
-        /// child named after the field; a missing sprite, clip, font or texture is a blank
-        /// placeholder named after its field; a null array gets one default element; a null list
-        /// is empty; a null string is "". Engine components that a script asks its object for (in
+        /// Fills the inspector slots that the scene left empty (not those it leaves at None), for the
+        /// scene's objects and the prefabs given: a null component field gets the component of that
+        /// type on the object or its children, else the first in the scene, else a new child named
+        /// after the field with that component; a null GameObject field gets the scene object of that
+        /// name, else a new child named after the field; a missing sprite, clip, font or texture is
+        /// a blank placeholder named after its field; a null array gets one default element; a null
+        /// list is empty; a null string is "". Engine components that a script asks its object for (in
         /// its code, by GetComponent) are added, with a collider where it has mouse or trigger
         /// messages, as Unity needs one for those.
         /// </summary>
@@ -166,6 +176,7 @@ namespace Play
                     }
                 }
             }
+            none.Clear();
         }
 
         static void AddAskedComponents(MonoBehaviour mb)
@@ -256,7 +267,7 @@ namespace Play
             {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (!Runtime.Serialized(f)) continue;
+                    if (!Runtime.Serialized(f) || none.Contains((mb, f.Name))) continue;
                     object value = f.GetValue(mb);
                     Type ft = f.FieldType;
                     if (ft == typeof(string))
