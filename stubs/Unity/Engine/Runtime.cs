@@ -28,6 +28,7 @@ namespace UnityHost
         static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
         static string pendingScene;
         static bool suppressLifecycle;
+        static bool unloading;
 
         /// <summary>While true, new GameObjects are assets (prefabs): outside the scene, never active.</summary>
         public static bool BuildingAsset;
@@ -295,6 +296,7 @@ namespace UnityHost
             if (obj.destroyed) return;
             if (obj is GameObject go)
             {
+                if (!unloading) LeaveTriggers(go);
                 if (go.activeInHierarchy) Deactivated(go);
                 foreach (MonoBehaviour mb in Behaviours(go, false))
                 {
@@ -454,8 +456,10 @@ namespace UnityHost
         public static void LoadScene(string name)
         {
             pendingScene = null;
+            unloading = true;
             foreach (GameObject root in roots.ToArray())
                 if (!root.keepOnLoad) DestroyNow(root);
+            unloading = false;
             destroyQueue.RemoveAll(o => o.destroyed);
             touching.RemoveWhere(p => p.Item1.destroyed || p.Item2.destroyed);
             string previous = ActiveScene;
@@ -577,6 +581,22 @@ namespace UnityHost
                 if (!now.Contains(pair)) Message(pair, "OnTriggerExit2D");
             foreach ((Collider2D, Collider2D) pair in now)
                 Message(pair, previous.Contains(pair) ? "OnTriggerStay2D" : "OnTriggerEnter2D");
+        }
+
+        /// <summary>
+        /// The colliders of an object being destroyed leave what they touch at once, while its
+        /// components are still there: Unity's 2D physics calls OnTriggerExit2D when a collider is
+        /// disabled or destroyed (Physics2D.callbacksOnDisable, on by default).
+        /// </summary>
+        static void LeaveTriggers(GameObject go)
+        {
+            var leaving = new HashSet<GameObject>(Subtree(go));
+            foreach ((Collider2D, Collider2D) pair in touching.ToArray())
+            {
+                if (!leaving.Contains(pair.Item1.gameObject) && !leaving.Contains(pair.Item2.gameObject)) continue;
+                touching.Remove(pair);
+                Message(pair, "OnTriggerExit2D");
+            }
         }
 
         static void Message((Collider2D, Collider2D) pair, string message)
