@@ -1,0 +1,107 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using UnityHost;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The curry-on-rice stall: its level select, its stage, the customers' orders and the kitchen.</summary>
+    public class CurryRiceTests
+    {
+        static readonly string[] Trays = { "TrayKraPao", "TrayPudPhuk", "TrayMooWan", "TrayYum", "TrayKeowWan", "TrayGangJud" };
+
+        /// <summary>
+        /// A returning player whose curry-rice levels are open up to the one given (so the levels
+        /// below it play without their tutorials), at the curry-rice level select.
+        /// </summary>
+        static GameRun AtLevels(int unlocked, params string[] record)
+        {
+            var data = new Dictionary<string, string> { { "Level", "3" }, { "Xp", "200" }, { "UnlockSomtum", "10" }, { "UnlockRadKhao", unlocked.ToString() } };
+            for (int i = 0; i + 1 < record.Length; i += 2) data[record[i]] = record[i + 1];
+            var run = new GameRun().Player(data).StartToMain();
+            // What the main menu's curry-rice shop button does (UnLockLevelStage).
+            SceneManager.LoadScene("SelectCurryOnRiceLevel");
+            return run.Do("wait 0.1");
+        }
+
+        static CoreGameManagerCurryRice Play(GameRun run, int level)
+        {
+            run.Do("press Level" + level, "wait 1");
+            Assert.Equal("CurryOnRiceStage", Runtime.ActiveScene);
+            return run.Get<CoreGameManagerCurryRice>("CounterCoreGame");
+        }
+
+        static BuyerCurryRice Customer(GameRun run, int i) { return run.Get<BuyerCurryRice>("Customer" + i); }
+
+        static int StageMoney { get { return CoreGameManagerCurryRice.moneyTotalInStage; } }
+
+        /// <summary>A plate on the first free slot, with rice and the curries given.</summary>
+        static DishRice Plate(GameRun run, params int[] curries)
+        {
+            run.Do("tap Plates", "tap PotRice");
+            foreach (int c in curries.Where(c => c > 0)) run.Do("drag " + Trays[c - 1] + " DishRice(Clone)");
+            return run.Get<DishRice>("DishRice(Clone)");
+        }
+
+        /// <summary>Serves every plate a seated customer ordered, as its order board shows it.</summary>
+        static void ServePlates(GameRun run, int i)
+        {
+            BuyerCurryRice b = Customer(run, i);
+            for (int slot = 0; slot < b.curryRiceNumber; slot++)
+            {
+                Plate(run, b.curryRiceTypeOne[slot], b.curryRiceTypeTwo[slot]);
+                run.Do("drag DishRice(Clone) Customer" + i);
+            }
+        }
+
+        // ---- orders (PatternOderCurryRice) ----
+
+        [Fact]
+        public void CustomersOrderOnlyWhatTheirLevelHasAndAServedOrderPays()
+        {
+            using (var run = AtLevels(2))
+            {
+                Play(run, 1);
+                run.Do("wait 20");
+                List<BuyerCurryRice> seated = Enumerable.Range(0, 4).Select(i => Customer(run, i)).Where(b => b.stageBuyer == 2).ToList();
+                Assert.Equal(2, seated.Count);
+                foreach (BuyerCurryRice b in seated)
+                {
+                    Assert.Equal(new[] { 1 }, b.foodSort);
+                    Assert.InRange(b.curryRiceTypeOne[0], 1, 2);
+                    Assert.Equal(0, b.curryRiceTypeTwo[0] + b.eggFried[0]);
+                }
+                ServePlates(run, 0);
+                Assert.Equal(3, Customer(run, 0).stageBuyer);
+                run.Do("tap Coin0");
+                Assert.Equal(15, StageMoney);
+                Assert.Empty(Runtime.Errors);
+            }
+            using (var run = AtLevels(23))
+            {
+                Play(run, 22);
+                run.Do("wait 14");
+                Assert.Equal("fishUi_0", Customer(run, 0).UiFood[0].sprite.name);
+                var orders = new List<int>();
+                for (int t = 0; t < 5; t++)
+                {
+                    run.Do("wait 4");
+                    foreach (BuyerCurryRice b in Enumerable.Range(0, 4).Select(i => Customer(run, i)).Where(b => b.stageBuyer == 2))
+                    {
+                        Assert.InRange(b.foodSort.Count, 1, 4);
+                        Assert.All(b.foodSort, f => Assert.InRange(f, 1, 3));
+                        Assert.All(b.curryRiceTypeOne.Take(b.curryRiceNumber).Concat(b.curryRiceTypeTwo.Where(c => c > 0)), c => Assert.InRange(c, 1, 5));
+                        Assert.All(b.eggFried, e => Assert.InRange(e, 0, 2));
+                        orders.AddRange(b.foodSort);
+                    }
+                }
+                Assert.Contains(3, orders);
+                Assert.Contains(2, orders);
+                Assert.Empty(Runtime.Errors);
+            }
+        }
+    }
+}
