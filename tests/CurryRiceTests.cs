@@ -19,9 +19,18 @@ namespace Tests
         /// </summary>
         static GameRun AtLevels(int unlocked, params string[] record)
         {
+            return ToLevels(Returning(unlocked, record));
+        }
+
+        static GameRun Returning(int unlocked, params string[] record)
+        {
             var data = new Dictionary<string, string> { { "Level", "3" }, { "Xp", "200" }, { "UnlockSomtum", "10" }, { "UnlockRadKhao", unlocked.ToString() } };
             for (int i = 0; i + 1 < record.Length; i += 2) data[record[i]] = record[i + 1];
-            var run = new GameRun().Player(data).StartToMain();
+            return new GameRun().Player(data).StartToMain();
+        }
+
+        static GameRun ToLevels(GameRun run)
+        {
             // What the main menu's curry-rice shop button does (UnLockLevelStage).
             SceneManager.LoadScene("SelectCurryOnRiceLevel");
             return run.Do("wait 0.1");
@@ -100,6 +109,75 @@ namespace Tests
                 }
                 Assert.Contains(3, orders);
                 Assert.Contains(2, orders);
+                Assert.Empty(Runtime.Errors);
+            }
+        }
+
+        // ---- choosing a level ----
+
+        [Fact]
+        public void AnOpenLevelLoadsTheStageAtItAndALockedOneWarns()
+        {
+            using (var run = AtLevels(3, "RadKhaoLevel1Star", "2"))
+            {
+                Assert.Equal("UiStarSprite_1", run.Get<Image>("Level1/Star_2").sprite.name);
+                Assert.Equal("UiStarSprite_0", run.Get<Image>("Level1/Star_3").sprite.name);
+                run.Do("press Level5", "wait 1");
+                Assert.Equal("SelectCurryOnRiceLevel", Runtime.ActiveScene);
+                Assert.True(run.Find("PanelWarning").activeSelf);
+                Assert.Equal("This level is locked. Pass the levels before it first!", run.Get<Text>("PanelWarning/Message").text);
+                run.Do("press PanelWarning/Close");
+                Assert.Equal(3, Play(run, 3).level);
+                Assert.Equal("Level : 3", run.Get<Text>("PanelGameStart/Level").text);
+                Assert.Empty(Runtime.Errors);
+            }
+        }
+
+        [Fact]
+        public void HotLevelsAskForTheAirConAndDrainPatienceFaster()
+        {
+            using (var run = AtLevels(12))
+            {
+                run.Do("press Level11", "wait 1");
+                Assert.True(run.Find("PanelSeason").activeSelf);
+                Assert.Equal("SelectCurryOnRiceLevel", Runtime.ActiveScene);
+                run.Do("press PanelSeason/Play", "wait 1");
+                CoreGameManagerCurryRice game = run.Get<CoreGameManagerCurryRice>("CounterCoreGame");
+                Assert.Equal(11, game.level);
+                run.Do("wait 14");
+                float before = Customer(run, 0).delayTimeWait;
+                run.Do("wait 2");
+                Assert.Equal(3f, before - Customer(run, 0).delayTimeWait, 1);
+            }
+            using (var run = AtLevels(12, "AirConLevelCurryRice", "3"))
+            {
+                Assert.Equal(11, Play(run, 11).level);
+                run.Do("wait 14");
+                float before = Customer(run, 0).delayTimeWait;
+                run.Do("wait 2");
+                Assert.Equal(2f, before - Customer(run, 0).delayTimeWait, 1);
+            }
+        }
+
+        [Fact]
+        public void FromLevel9AUsedTrayAsksForARefillWhoseYesRefillsThroughAnAd()
+        {
+            using (var run = Returning(12))
+            {
+                PlayerPrefs.SetInt("FirstTimeKraPaoCurryRice", 1);
+                PlayerPrefs.SetInt("TimeToUseKraPaoCurryRice", 4);
+                ToLevels(run).Do("press Level8", "wait 1");
+                Assert.Equal(8, run.Get<CoreGameManagerCurryRice>("CounterCoreGame").level);
+                ToLevels(run).Do("press Level9", "wait 1");
+                Assert.True(run.Find("PanelRefillGas").activeSelf);
+                run.Do("press PanelRefillGas/No", "wait 1");
+                Assert.Equal(9, run.Get<CoreGameManagerCurryRice>("CounterCoreGame").level);
+                Assert.Equal(4, run.Get<CurryRiceTray>("TrayKraPao").timeToUse);
+                ToLevels(run).Do("press Level9", "wait 0.1", "press PanelRefillGas/Yes", "wait 1");
+                Assert.Contains("Ad shown: rewardedVideo", run.Output);
+                Assert.Equal(9, run.Get<CoreGameManagerCurryRice>("CounterCoreGame").level);
+                Assert.Equal(10, run.Get<CurryRiceTray>("TrayKraPao").timeToUse);
+                Assert.Equal(0, GameRun.Pref("CountAdsEndgame"));
                 Assert.Empty(Runtime.Errors);
             }
         }
