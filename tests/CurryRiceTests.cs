@@ -181,5 +181,55 @@ namespace Tests
                 Assert.Empty(Runtime.Errors);
             }
         }
+
+        // ---- the stage ----
+
+        [Fact]
+        public void TheClockRunsAndCustomersComeOrderAndLoseTheirPatience()
+        {
+            using (var run = AtLevels(3))
+            {
+                Play(run, 2);
+                Assert.Equal("01:20", run.Get<Text>("Time").text);
+                Assert.True(run.Find("PanelGameStart").activeSelf);
+                run.Do("wait 14");
+                Assert.False(run.Find("PanelGameStart").activeSelf);
+                Assert.Equal("01:12", run.Get<Text>("Time").text);
+                BuyerCurryRice first = Customer(run, 0);
+                Assert.Equal(2, first.stageBuyer);
+                Assert.Equal("dishRiceUi_0", run.Get<Image>("Customer0/Order/Food0").sprite.name);
+                Assert.InRange(run.Get<Image>("Customer0/Patience").fillAmount, 0.5f, 0.99f);
+                Assert.Equal("7", run.Get<Text>("CustomersLeft").text);
+                run.Do("wait 40");
+                Assert.Equal(0, first.totalMoney);
+                Assert.NotEqual(2, first.stageBuyer);
+                Assert.Empty(Runtime.Errors);
+            }
+        }
+
+        [Fact]
+        public void APlateGetsRiceAndTwoCurriesFromTraysThatCountDownAndRefillFor10()
+        {
+            using (var run = Returning(3))
+            {
+                PlayerPrefs.SetInt("FirstTimeMooWanCurryRice", 1);
+                PlayerPrefs.SetInt("TimeToUseMooWanCurryRice", 0);
+                Play(ToLevels(run), 3);
+                run.Do("press UiTrayKraPao");
+                Assert.Equal(0, StageMoney);
+                DishRice dish = Plate(run, 1, 2, 1, 3);
+                Assert.Equal(new[] { 1, 1, 2, 0 }, new[] { dish.rice, dish.typeCurryOne, dish.typeCurryTwo, dish.kai });
+                Assert.Equal("kraPaoSP_0", run.Get<SpriteRenderer>("DishRice(Clone)/CurryOne").sprite.name);
+                Assert.Equal(9, GameRun.Pref("TimeToUseKraPaoCurryRice"));
+                Assert.Equal(9, GameRun.Pref("TimeToUsePudPhukCurryRice"));
+                run.Do("tap Plates");
+                Assert.Single(Runtime.AllObjects(), g => g.name == "DishRice(Clone)");
+                run.Do("press UiTrayMooWan");
+                Assert.Equal(-10, StageMoney);
+                run.Do("wait 15");
+                Assert.Equal(10, GameRun.Pref("TimeToUseMooWanCurryRice"));
+                Assert.Empty(Runtime.Errors);
+            }
+        }
     }
 }
