@@ -231,5 +231,118 @@ namespace Tests
                 Assert.Empty(Runtime.Errors);
             }
         }
+
+        [Fact]
+        public void AMatchingPlateIsServedAFullOrderPaysAndTheBinCosts10()
+        {
+            using (var run = AtLevels(3))
+            {
+                Play(run, 2);
+                run.Do("wait 14");
+                BuyerCurryRice first = Customer(run, 0);
+                Plate(run, 3 - first.curryRiceTypeOne[0]);
+                run.Do("drag DishRice(Clone) Customer0");
+                Assert.Equal(new[] { 1 }, first.foodSort);
+                Assert.Equal(new Vector3(-9.98f, 0.32f, 0f), run.Find("DishRice(Clone)").transform.position);
+                run.Do("drag DishRice(Clone) Bin", "wait 0.3");
+                Assert.Null(run.Find("DishRice(Clone)"));
+                Assert.Equal(-10, StageMoney);
+                ServePlates(run, 0);
+                Assert.Equal(3, first.stageBuyer);
+                Assert.Equal(15, first.moneyObj.moneyInt);
+                run.Do("tap Coin0", "wait 0.1");
+                Assert.Equal("5", run.Get<Text>("StageMoney").text);
+                Assert.Equal(202, GameRun.Pref("Exp"));
+                Assert.Empty(Runtime.Errors);
+            }
+        }
+
+        /// <summary>Serves every seated customer of a plates-only level, and takes the coin, until the stage ends.</summary>
+        static void ServeAll(GameRun run)
+        {
+            for (int t = 0; t < 60 && !run.Find("PanelEndGame").activeSelf; t++)
+            {
+                run.Do("wait 2");
+                for (int i = 0; i < 4; i++)
+                {
+                    if (Customer(run, i).stageBuyer != 2) continue;
+                    ServePlates(run, i);
+                    run.Do("tap Coin" + i);
+                }
+            }
+        }
+
+        [Fact]
+        public void TheEndGivesStarsOpensTheNextLevelPaysWithTheBonusAndSaves()
+        {
+            using (var run = Returning(2, "Level", "3", "Xp", "200", "LevelRiceCurryRice", "3", "LevelKraPaoCurryRice", "3", "LevelPudPhukCurryRice", "3", "MoneyBonusCurryRice", "20"))
+            {
+                PlayerPrefs.SetInt("ShowSuggestPanel", 1);
+                int money = GameRun.Pref("Money");
+                Play(ToLevels(run), 2);
+                ServeAll(run);
+                run.Do("wait 3");
+                int earned = int.Parse(run.Get<Text>("PanelEndGame/MoneyEarned").text);
+                Assert.True(run.Find("PanelEndGame").activeSelf);
+                Assert.InRange(earned, 155, 400);
+                Assert.Equal(earned / 10, int.Parse(run.Get<Text>("PanelEndGame/MoneyBonus").text));
+                Assert.Equal(money + earned + earned / 10, GameRun.Pref("Money"));
+                Assert.Equal(3, GameRun.Pref("CurryRiceLevel 2Star"));
+                Assert.Equal(3, GameRun.Pref("Level_CurryRice"));
+                Dictionary<string, string> record = run.Server.Player(GameRun.Device);
+                Assert.Equal("3", record["UnlockRadKhao"]);
+                Assert.Equal("3", record["RadKhaoLevel2Star"]);
+                Assert.Equal(GameRun.Pref("Money").ToString(), record["Cash"]);
+                Assert.Equal("ReplayOrNextSprite_1", run.Get<Image>("PanelEndGame/ReplayOrNext").sprite.name);
+                run.Do("press ReplayOrNext", "wait 1");
+                Assert.Equal(3, run.Get<CoreGameManagerCurryRice>("CounterCoreGame").level);
+                Assert.Empty(Runtime.Errors);
+            }
+        }
+
+        // ---- the end of a stage ----
+
+        /// <summary>Plays a level to its end without serving anyone, as a returning player with the device counters given.</summary>
+        static GameRun PlayOut(int unlocked, int level, params string[] prefs)
+        {
+            GameRun run = Returning(unlocked);
+            PlayerPrefs.SetInt("ShowSuggestPanel", 1);
+            for (int i = 0; i + 1 < prefs.Length; i += 2) PlayerPrefs.SetInt(prefs[i], int.Parse(prefs[i + 1]));
+            CoreGameManagerCurryRice game = Play(ToLevels(run), level);
+            return run.Do("wait " + (game.timeInStage + 9f));
+        }
+
+        [Fact]
+        public void EndButtonsShowTheAdOrTheRateUsPanelFirstWhenDueAndATrialEndsAtLevel5()
+        {
+            using (GameRun run = PlayOut(10, 9, "CountAdsEndgame", "3"))
+            {
+                Assert.Equal("ReplayOrNextSprite_0", run.Get<Image>("PanelEndGame/ReplayOrNext").sprite.name);
+                run.Do("press SelectLevel", "wait 0.5");
+                Assert.True(run.Find("PanelBeforeAds").activeSelf);
+                run.Do("wait 2.5");
+                Assert.Contains("Ad shown: rewardedVideo", run.Output);
+                Assert.Equal("SelectCurryOnRiceLevel", Runtime.ActiveScene);
+                Assert.Equal(0, GameRun.Pref("CountAdsEndgame"));
+                Assert.Empty(Runtime.Errors);
+            }
+            using (GameRun run = PlayOut(10, 9, "CountRateUsEndgame", "4"))
+            {
+                run.Do("press SelectLevel", "wait 1");
+                Assert.True(run.Find("PanelRateUs").activeSelf);
+                run.Do("press RateNow", "wait 1");
+                Assert.Equal(1, GameRun.Pref("RateUs"));
+                Assert.Single(Application.OpenedUrls);
+                Assert.Equal("SelectCurryOnRiceLevel", Runtime.ActiveScene);
+                Assert.Empty(Runtime.Errors);
+            }
+            using (GameRun run = PlayOut(5, 5, "GetFreeStateRadkhao", "1", "PassTutorialLv5", "1"))
+            {
+                Assert.Equal("MainScene", Runtime.ActiveScene);
+                Assert.Equal(5, GameRun.Pref("Level_CurryRice"));
+                Assert.Equal(2, GameRun.Pref("GetFreeStateRadkhao"));
+                Assert.Empty(Runtime.Errors);
+            }
+        }
     }
 }
