@@ -344,5 +344,137 @@ namespace Tests
                 Assert.Empty(Runtime.Errors);
             }
         }
+
+        // ---- eggs, omelets, fish, chili sauce and water ----
+
+        [Fact]
+        public void AFriedEggCooksThenBurnsGoesOnAPlateTheSpareTrayOrTheBinAndAnEmptyPanRefillsFor50()
+        {
+            using (var run = Returning(8))
+            {
+                PlayerPrefs.SetInt("FirstTimeGasKaiDaow", 1);
+                PlayerPrefs.SetInt("timeToCookEgg", 3);
+                Play(ToLevels(run), 7);
+                GasKaiDaow pan = run.Get<GasKaiDaow>("PanKai");
+                run.Do("drag PanelEgg PanKai", "wait 0.1");
+                Assert.Equal(1, pan.stageCook);
+                Assert.Equal(2, GameRun.Pref("timeToCookEgg"));
+                run.Do("wait 7");
+                Assert.Equal(2, pan.stageCook);
+                DishRice dish = Plate(run, 1);
+                run.Do("drag PanKai DishRice(Clone)");
+                Assert.Equal(1, dish.kai);
+                Assert.Equal(0, pan.stageCook);
+
+                run.Do("drag PanelEgg PanKai", "wait 7.1", "drag PanKai TrayEgg");
+                Assert.Equal(1, run.Get<TrayEgg>("TrayEgg").stageEgg);
+                run.Do("drag DishRice(Clone) Bin", "wait 0.3");
+                DishRice second = Plate(run, 2);
+                run.Do("drag KaiDaow(Clone) DishRice(Clone)");
+                Assert.Equal(1, second.kai);
+                Assert.Equal(0, run.Get<TrayEgg>("TrayEgg").stageEgg);
+
+                run.Do("drag PanelEgg PanKai", "wait 17.1");
+                Assert.Equal(3, pan.stageCook);
+                run.Do("drag PanKai Bin", "wait 0.3");
+                Assert.Equal(-15, StageMoney);
+                run.Do("tap PanKai");
+                Assert.Equal(-65, StageMoney);
+                run.Do("wait 7.1");
+                Assert.Equal(10, GameRun.Pref("timeToCookEgg"));
+                Assert.Empty(Runtime.Errors);
+            }
+        }
+
+        [Fact]
+        public void AnOmeletIsBeatenInTheBowlPouredOnThePanAndServedOnAPlate()
+        {
+            using (var run = AtLevels(11))
+            {
+                Play(run, 10);
+                BowlOmelet bowl = run.Get<BowlOmelet>("BowlOmelet");
+                GasKaiDaow pan = run.Get<GasKaiDaow>("PanKai");
+                run.Do("drag PanelEgg BowlOmelet", "drag BowlOmelet PanKai");
+                Assert.Equal(1, bowl.stageCooking);
+                Assert.False(pan.cooking);
+                run.Do("wait 10");
+                Assert.Equal(2, bowl.stageCooking);
+                run.Do("drag BowlOmelet PanKai", "wait 7.1");
+                Assert.Equal(0, bowl.stageCooking);
+                Assert.Equal(new[] { 2, 2 }, new[] { pan.typeStyle, pan.stageCook });
+                DishRice dish = Plate(run, 1);
+                run.Do("drag PanKai DishRice(Clone)");
+                Assert.Equal(2, dish.kai);
+                Assert.Empty(Runtime.Errors);
+            }
+        }
+
+        [Fact]
+        public void AFriedFishGoesToACustomerWhoOrderedItTheFishTrayOrTheBin()
+        {
+            using (var run = AtLevels(23))
+            {
+                Play(run, 22);
+                GasFish pan = run.Get<GasFish>("PanFish");
+                TrayFish tray = run.Get<TrayFish>("TrayFishDishOk");
+                run.Do("wait 7", "drag FishDishFresh PanFish", "wait 7.1");
+                Assert.Equal(2, pan.stageCook);
+                Assert.Equal(9, GameRun.Pref("timeToCookFish"));
+                run.Do("drag PanFish Customer0");
+                Assert.Equal(3, Customer(run, 0).stageBuyer);
+                Assert.Equal(15, Customer(run, 0).moneyObj.moneyInt);
+
+                run.Do("drag FishDishFresh PanFish", "wait 7.1", "drag PanFish TrayFishDishOk");
+                Assert.Equal(1, tray.stageFish[0]);
+                Assert.Equal(0, pan.stageCook);
+                Assert.DoesNotContain(3, Customer(run, 1).foodSort);
+                run.Do("drag FishFried(Clone) Customer1");
+                Assert.Equal(1, tray.stageFish[0]);
+                run.Do("drag FishFried(Clone) Bin", "wait 0.3");
+                Assert.Equal(0, tray.stageFish[0]);
+                Assert.Equal(-5, StageMoney);
+                Assert.Empty(Runtime.Errors);
+            }
+        }
+
+        [Fact]
+        public void ChiliSauceGoesToACustomerWhoOrderedIt()
+        {
+            using (var run = AtLevels(14))
+            {
+                Play(run, 13);
+                run.Do("wait 14");
+                Assert.Equal(new[] { 2 }, Customer(run, 0).foodSort);
+                run.Do("drag LogicChiliSauce Customer0");
+                Assert.Equal(3, Customer(run, 0).stageBuyer);
+                Assert.Equal(10, Customer(run, 0).moneyObj.moneyInt);
+                Assert.Empty(Runtime.Errors);
+            }
+        }
+
+        [Fact]
+        public void AGlassOfWaterAddsPatienceAndTheFlaskThenCoolsDown()
+        {
+            using (var run = AtLevels(8, "LevelWaterCurryRice", "2"))
+            {
+                Play(run, 7);
+                run.Do("wait 24");
+                BuyerCurryRice first = Customer(run, 0);
+                FlaskWaterCurryRice flask = run.Get<FlaskWaterCurryRice>("FlaskWater");
+                float before = first.delayTimeWait;
+                // Held in hand, the glass is of the curry stall's own water level.
+                run.Do("call FlaskWater FlaskWaterCurryRice.OnMouseDown", "wait 0.05");
+                Assert.Equal("glassSp_2", run.Get<SpriteRenderer>("GlassWater(Clone)").sprite.name);
+                run.Do("drag FlaskWater Customer0");
+                Assert.InRange(first.delayTimeWait - before, 4.4f, 5f);
+                Assert.Null(run.Find("GlassWater(Clone)"));
+                Assert.Equal(0, flask.noGlassWater);
+                run.Do("tap FlaskWater");
+                Assert.Null(run.Find("GlassWater(Clone)"));
+                run.Do("wait 5.1");
+                Assert.Equal(1, flask.noGlassWater);
+                Assert.Empty(Runtime.Errors);
+            }
+        }
     }
 }
