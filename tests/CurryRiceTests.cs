@@ -87,6 +87,7 @@ namespace Tests
                 Assert.Equal(3, Customer(run, 0).stageBuyer);
                 run.Do("tap Coin0");
                 Assert.Equal(15, StageMoney);
+                Assert.Contains(run.Get<Image>("Customer1/Order/Food0/Curry1").sprite.name, new[] { "kraPaoUi_0", "PudPukUi_0" });
                 Assert.Empty(Runtime.Errors);
             }
             using (var run = AtLevels(23))
@@ -257,6 +258,8 @@ namespace Tests
             }
         }
 
+        // ---- the end of a stage ----
+
         /// <summary>Serves every seated customer of a plates-only level, and takes the coin, until the stage ends.</summary>
         static void ServeAll(GameRun run)
         {
@@ -273,9 +276,9 @@ namespace Tests
         }
 
         [Fact]
-        public void TheEndGivesStarsOpensTheNextLevelPaysWithTheBonusAndSaves()
+        public void TheEndGivesStarsOpensTheNextLevelPaysWithTheBonusLevelsUpAndSaves()
         {
-            using (var run = Returning(2, "Level", "3", "Xp", "200", "LevelRiceCurryRice", "3", "LevelKraPaoCurryRice", "3", "LevelPudPhukCurryRice", "3", "MoneyBonusCurryRice", "20"))
+            using (var run = Returning(2, "Level", "3", "Xp", "295", "LevelRiceCurryRice", "3", "LevelKraPaoCurryRice", "3", "LevelPudPhukCurryRice", "3", "MoneyBonusCurryRice", "20"))
             {
                 PlayerPrefs.SetInt("ShowSuggestPanel", 1);
                 int money = GameRun.Pref("Money");
@@ -286,7 +289,10 @@ namespace Tests
                 Assert.True(run.Find("PanelEndGame").activeSelf);
                 Assert.InRange(earned, 155, 400);
                 Assert.Equal(earned / 10, int.Parse(run.Get<Text>("PanelEndGame/MoneyBonus").text));
-                Assert.Equal(money + earned + earned / 10, GameRun.Pref("Money"));
+                // The coins' experience passed player level 3: the level board's panel pays its 300.
+                Assert.Equal(4, GameRun.Pref("LevelPlayer"));
+                Assert.NotNull(run.Find("Canvas/LevelUpPanel(Clone)"));
+                Assert.Equal(money + 300 + earned + earned / 10, GameRun.Pref("Money"));
                 Assert.Equal(3, GameRun.Pref("CurryRiceLevel 2Star"));
                 Assert.Equal(3, GameRun.Pref("Level_CurryRice"));
                 Dictionary<string, string> record = run.Server.Player(GameRun.Device);
@@ -299,8 +305,6 @@ namespace Tests
                 Assert.Empty(Runtime.Errors);
             }
         }
-
-        // ---- the end of a stage ----
 
         /// <summary>Plays a level to its end without serving anyone, as a returning player with the device counters given.</summary>
         static GameRun PlayOut(int unlocked, int level, params string[] prefs)

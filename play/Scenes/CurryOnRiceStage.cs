@@ -3,6 +3,7 @@
 // six curry trays, the egg, omelet bowl, pan and spare egg tray, the fish, its pan and tray, the
 // chili sauce, the water flask and the bin. Nothing overlaps at rest; a drag brings a piece onto
 // the one it is meant for.
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using static Play.SceneKit;
@@ -51,7 +52,8 @@ namespace Play
             game.boardMoneyStageStar3_Img = Obj("StarBar3", canvas, typeof(Image)).GetComponent<Image>();
             game.boardBonusStage_Img = Obj("BonusBar", canvas, typeof(Image)).GetComponent<Image>();
             game.textBonus_Img = Obj("Bonus", canvas, typeof(Image)).GetComponent<Image>();
-            GameObject stars = Obj("Stars", canvas);
+            GameObject stars = Obj("Stars", canvas, typeof(Animator));
+            game.ThreeStarAnim = stars.GetComponent<Animator>();
             game.StarGroup_Img = new Image[6];
             for (int i = 0; i < 6; i++) game.StarGroup_Img[i] = Obj("Star" + i, stars.transform, typeof(Image)).GetComponent<Image>();
             game.StarGroup_Sprite = Sprites("StarGroup_Sprite", 2);
@@ -96,6 +98,8 @@ namespace Play
             game.textEndMoneyTotal = Label("MoneyTotal", panel.transform);
             game.textGoldEarn = Label("GoldEarned", panel.transform);
             game.TextGold = Label("GoldTotal", panel.transform);
+            game.SmileEnding_Image = Panels(panel.transform, "Smile", 3).Select(g => g.GetComponent<Image>()).ToArray();
+            game.SmileEndHotSeason_Image = Panels(panel.transform, "HotSmile", 3).Select(g => g.GetComponent<Image>()).ToArray();
             end.KitchenUpgradeBtn = Button("KitchenUpgrade", panel.transform, null, null);
             end.ShopUpgradeBtn = Button("ShopUpgrade", panel.transform, null, null);
             end.SelectLevelBtn = Button("SelectLevel", panel.transform, null, null);
@@ -221,7 +225,8 @@ namespace Play
 
             RefillFirst hint = Obj("RefillFirst", canvas, typeof(RefillFirst)).GetComponent<RefillFirst>();
             hint.prefebUiShowRefill = Prefab("UiShowRefill", typeof(Image));
-            GameObject states = Obj("CurryStates", canvas);
+            GameObject states = Obj("CurryStates", canvas, typeof(Animator));
+            game.UiRadkhaoAnim = states.GetComponent<Animator>();
             game.trayCurryRice = new GameObject[6];
             game.UitrayCurryRice = new GameObject[6];
             for (int i = 0; i < 6; i++)
