@@ -2122,16 +2122,15 @@ public class CoreGameManagerCurryRice : MonoBehaviour
         UnityEngine.PlayerPrefs.SetInt("Money", moneyTotal);
         UnityEngine.PlayerPrefs.SetInt("Gold", goldTotal);
 
+        // Integer division, at least 1, so amounts under 60 move 1 per step. With zero earnings,
+        // moneyShow already equals moneyTotal and the loop body never runs.
+        int step = Mathf.Max(1, moneytotalcountdown / 60);
         while (moneyShow < moneyTotal)
         {
-            // Integer division. When moneytotalcountdown is under 60 the step is 0, so
-            // moneyInStageShow (if it is positive) always passes this test and moneyShow never
-            // advances. With zero earnings, moneyShow already equals moneyTotal and the loop body
-            // never runs.
-            if (moneyInStageShow > moneytotalcountdown / 60)
+            if (moneyInStageShow > step)
             {
-                moneyInStageShow = moneyInStageShow - moneytotalcountdown / 60;
-                moneyShow = moneyShow + moneytotalcountdown / 60;
+                moneyInStageShow = moneyInStageShow - step;
+                moneyShow = moneyShow + step;
             }
             else
             {

@@ -157,6 +157,7 @@ namespace Tests
                 float before = Customer(run, 0).delayTimeWait;
                 run.Do("wait 2");
                 Assert.Equal(2f, before - Customer(run, 0).delayTimeWait, 1);
+                Assert.Empty(Runtime.Errors);
             }
         }
 
@@ -254,6 +255,9 @@ namespace Tests
                 run.Do("tap Coin0", "wait 0.1");
                 Assert.Equal("5", run.Get<Text>("StageMoney").text);
                 Assert.Equal(202, GameRun.Pref("Exp"));
+                // At the end the panel counts the few coins up into the saved total.
+                run.Do("wait 75");
+                Assert.Equal(GameRun.Pref("Money").ToString(), run.Get<Text>("PanelEndGame/MoneyTotal").text);
                 Assert.Empty(Runtime.Errors);
             }
         }
