@@ -1882,12 +1882,16 @@ public class CoreGameManagerCurryRice : MonoBehaviour
                 {
                     // After these levels the next level is a hot-season one (11/12, 20/21, 30/31),
                     // so the season panel is offered unless the air-con is fully upgraded (level
-                    // 3).
+                    // 3), which plays the next level at once.
                     if (level == 10 || level == 11 || level == 19 || level == 20 || level == 29 || level == 30)
                     {
                         if (UnityEngine.PlayerPrefs.GetInt("AirConLevelCurryRice") < 3)
                         {
                             PanelSeason.SetActive(true);
+                        }
+                        else
+                        {
+                            endgameScript.ClickNextLevelButton();
                         }
                     }
                     else if (level >= 1 && level <= 8)

@@ -55,14 +55,23 @@ namespace Tests
             return run.Get<DishRice>("DishRice(Clone)");
         }
 
-        /// <summary>Serves every plate a seated customer ordered, as its order board shows it.</summary>
+        /// <summary>
+        /// Serves every plate a seated customer ordered, as its order board shows it, frying its egg
+        /// or omelet first (on the fastest pan and bowl); a plate the customer did not wait for goes
+        /// to the bin.
+        /// </summary>
         static void ServePlates(GameRun run, int i)
         {
             BuyerCurryRice b = Customer(run, i);
-            for (int slot = 0; slot < b.curryRiceNumber; slot++)
+            for (int slot = 0; slot < b.curryRiceNumber && b.stageBuyer == 2; slot++)
             {
+                int egg = b.eggFried[slot];
+                if (egg == 2) run.Do("drag PanelEgg BowlOmelet", "wait 4.2", "drag BowlOmelet PanKai", "wait 1.2");
+                if (egg == 1) run.Do("drag PanelEgg PanKai", "wait 1.2");
                 Plate(run, b.curryRiceTypeOne[slot], b.curryRiceTypeTwo[slot]);
-                run.Do("drag DishRice(Clone) Customer" + i);
+                if (egg > 0) run.Do("drag PanKai DishRice(Clone)");
+                run.Do("drag DishRice(Clone) Customer" + i, "wait 0.1");
+                if (run.Find("DishRice(Clone)") != null) run.Do("drag DishRice(Clone) Bin", "wait 0.1");
             }
         }
 
@@ -264,7 +273,7 @@ namespace Tests
 
         // ---- the end of a stage ----
 
-        /// <summary>Serves every seated customer of a plates-only level, and takes the coin, until the stage ends.</summary>
+        /// <summary>Serves every seated customer's plates, and takes the coin, until the stage ends.</summary>
         static void ServeAll(GameRun run)
         {
             for (int t = 0; t < 60 && !run.Find("PanelEndGame").activeSelf; t++)
@@ -307,6 +316,29 @@ namespace Tests
                 run.Do("press ReplayOrNext", "wait 1");
                 Assert.Equal(3, run.Get<CoreGameManagerCurryRice>("CounterCoreGame").level);
                 Assert.Empty(Runtime.Errors);
+            }
+        }
+
+        [Fact]
+        public void AfterTheLevelBeforeAHotOneNextOffersTheSeasonPanelUnlessTheAirConIsFull()
+        {
+            foreach (string airCon in new[] { "0", "3" })
+            {
+                using (var run = Returning(11, "AirConLevelCurryRice", airCon, "LevelRiceCurryRice", "3", "LevelKraPaoCurryRice", "3", "LevelPudPhukCurryRice", "3",
+                    "LevelMooWanCurryRice", "3", "LevelYumCurryRice", "3", "LevelSpeedPanCurryRice", "3", "LevelBowlOmeletCurryRice", "3", "LevelGasTimesCurryRice", "3"))
+                {
+                    PlayerPrefs.SetInt("ShowSuggestPanel", 1);
+                    Play(ToLevels(run), 10);
+                    ServeAll(run);
+                    run.Do("wait 3", "press ReplayOrNext", "wait 1");
+                    if (airCon == "0")
+                    {
+                        Assert.True(run.Find("PanelSeason").activeSelf);
+                        run.Do("press PanelSeason/Play", "wait 1");
+                    }
+                    Assert.Equal(11, run.Get<CoreGameManagerCurryRice>("CounterCoreGame").level);
+                    Assert.Empty(Runtime.Errors);
+                }
             }
         }
 
