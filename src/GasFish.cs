@@ -235,7 +235,7 @@ public class GasFish : MonoBehaviour {
     /// </summary>
     void OnMouseDown() {
         if(!PauseMenuGame.pauseGame){
-            if(timeToCook <= 0 && !cooking){
+            if(timeToCook <= 0 && !cooking && !refill){
                 delayRefill = setUpTimerRifill;
                 refill = true;
                 cooking = false;

@@ -156,8 +156,8 @@ public class UiCurryRiceState : MonoBehaviour
 
     void UiRefillCall()
     {
-        // A full tray ignores the tap, so neither the refill nor its sound runs.
-        if (trayCurryRice.timeToUse < trayCurryRice.setUpTimeToUse)
+        // A full or refilling tray ignores the tap, so neither the refill nor its sound runs.
+        if (trayCurryRice.timeToUse < trayCurryRice.setUpTimeToUse && !trayCurryRice.refill)
         {
             trayCurryRice.RefillCall();
             // Resets the pulse so the next empty state starts fading from full.

@@ -235,7 +235,7 @@ namespace Tests
                 Assert.Equal(9, GameRun.Pref("TimeToUsePudPhukCurryRice"));
                 run.Do("tap Plates");
                 Assert.Single(Runtime.AllObjects(), g => g.name == "DishRice(Clone)");
-                run.Do("press UiTrayMooWan");
+                run.Do("press UiTrayMooWan", "press UiTrayMooWan");
                 Assert.Equal(-10, StageMoney);
                 run.Do("wait 15");
                 Assert.Equal(10, GameRun.Pref("TimeToUseMooWanCurryRice"));
@@ -450,16 +450,18 @@ namespace Tests
         }
 
         [Fact]
-        public void AFriedFishGoesToACustomerWhoOrderedItTheFishTrayOrTheBin()
+        public void AFriedFishGoesToACustomerWhoOrderedItTheFishTrayOrTheBinAndAnEmptyPanRefillsFor50()
         {
-            using (var run = AtLevels(23))
+            using (var run = Returning(23))
             {
-                Play(run, 22);
+                PlayerPrefs.SetInt("FirstTimeGasFish", 1);
+                PlayerPrefs.SetInt("timeToCookFish", 2);
+                ToLevels(run).Do("press Level22", "press PanelRefillGas/No", "wait 1");
                 GasFish pan = run.Get<GasFish>("PanFish");
                 TrayFish tray = run.Get<TrayFish>("TrayFishDishOk");
                 run.Do("wait 7", "drag FishDishFresh PanFish", "wait 7.1");
                 Assert.Equal(2, pan.stageCook);
-                Assert.Equal(9, GameRun.Pref("timeToCookFish"));
+                Assert.Equal(1, GameRun.Pref("timeToCookFish"));
                 run.Do("drag PanFish Customer0");
                 Assert.Equal(3, Customer(run, 0).stageBuyer);
                 Assert.Equal(15, Customer(run, 0).moneyObj.moneyInt);
@@ -473,6 +475,10 @@ namespace Tests
                 run.Do("drag FishFried(Clone) Bin", "wait 0.3");
                 Assert.Equal(0, tray.stageFish[0]);
                 Assert.Equal(-5, StageMoney);
+                run.Do("tap PanFish", "tap PanFish");
+                Assert.Equal(-55, StageMoney);
+                run.Do("wait 7.1");
+                Assert.Equal(10, GameRun.Pref("timeToCookFish"));
                 Assert.Empty(Runtime.Errors);
             }
         }
