@@ -1,8 +1,8 @@
 // Scene stand-in: CurryOnRiceStage, the curry-on-rice stall. Customers walk in along y 6 to four
 // seats; the kitchen lies at y 1 and below: the plates with their three tray slots, the rice pot,
 // six curry trays, the egg, omelet bowl, pan and spare egg tray, the fish, its pan and tray, the
-// chili sauce, the water flask and the bin. Nothing overlaps at rest; a drag brings a piece onto
-// the one it is meant for.
+// chili sauce, the water flask and the bin. At rest no piece touches one it reacts to; a drag
+// brings a piece onto the one it is meant for.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
