@@ -1882,12 +1882,16 @@ public class CoreGameManagerCurryRice : MonoBehaviour
                 {
                     // After these levels the next level is a hot-season one (11/12, 20/21, 30/31),
                     // so the season panel is offered unless the air-con is fully upgraded (level
-                    // 3).
+                    // 3), which plays the next level at once.
                     if (level == 10 || level == 11 || level == 19 || level == 20 || level == 29 || level == 30)
                     {
                         if (UnityEngine.PlayerPrefs.GetInt("AirConLevelCurryRice") < 3)
                         {
                             PanelSeason.SetActive(true);
+                        }
+                        else
+                        {
+                            endgameScript.ClickNextLevelButton();
                         }
                     }
                     else if (level >= 1 && level <= 8)
@@ -2122,16 +2126,15 @@ public class CoreGameManagerCurryRice : MonoBehaviour
         UnityEngine.PlayerPrefs.SetInt("Money", moneyTotal);
         UnityEngine.PlayerPrefs.SetInt("Gold", goldTotal);
 
+        // Integer division, at least 1, so amounts under 60 move 1 per step. With zero earnings,
+        // moneyShow already equals moneyTotal and the loop body never runs.
+        int step = Mathf.Max(1, moneytotalcountdown / 60);
         while (moneyShow < moneyTotal)
         {
-            // Integer division. When moneytotalcountdown is under 60 the step is 0, so
-            // moneyInStageShow (if it is positive) always passes this test and moneyShow never
-            // advances. With zero earnings, moneyShow already equals moneyTotal and the loop body
-            // never runs.
-            if (moneyInStageShow > moneytotalcountdown / 60)
+            if (moneyInStageShow > step)
             {
-                moneyInStageShow = moneyInStageShow - moneytotalcountdown / 60;
-                moneyShow = moneyShow + moneytotalcountdown / 60;
+                moneyInStageShow = moneyInStageShow - step;
+                moneyShow = moneyShow + step;
             }
             else
             {

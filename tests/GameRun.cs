@@ -53,6 +53,18 @@ namespace Tests
             return this;
         }
 
+        /// <summary>Runs the frames until done holds, at most the seconds given.</summary>
+        public GameRun Until(Func<bool> done, float seconds)
+        {
+            float end = Runtime.Time + seconds;
+            while (!done())
+            {
+                Assert.True(Runtime.Time < end, "not done in " + seconds + " s");
+                Host.Wait(0.1f);
+            }
+            return this;
+        }
+
         public GameObject Find(string path) { return Host.Find(path); }
 
         public T Get<T>(string path) where T : Component

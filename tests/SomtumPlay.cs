@@ -43,17 +43,6 @@ namespace Tests
             return Enumerable.Range(0, 4).Select(i => run.Get<Image>("Buyer_" + buyer + "/Board/Food_" + i).sprite.name).Where(n => n != "Empty").ToArray();
         }
 
-        /// <summary>Runs the frames until done holds, at most the seconds given.</summary>
-        public static void Until(this GameRun run, System.Func<bool> done, float seconds)
-        {
-            float end = Runtime.Time + seconds;
-            while (!done())
-            {
-                Assert.True(Runtime.Time < end, "not done in " + seconds + " s");
-                run.Do("wait 0.1");
-            }
-        }
-
         /// <summary>
         /// The first seated customer whose order holds the dish (a part of its icon's name, e.g.
         /// "Chilli2", "StickyRice"), waiting for one up to the seconds given; 0 for none.
