@@ -117,7 +117,8 @@ namespace Play
             end.PanelBeforeAds = Obj("PanelBeforeAds", canvas).Inactive();
         }
 
-        /// <summary>The tutorial's skip button and as many panels as each tutorial shows (issue 25 fills them).</summary>
+        /// <summary>The tutorial's skip button and as many panels as each tutorial steps through: level 1 six, 7 seven,
+        /// 16 five, and the waffle's eight (22 the first six, 25 and 27 one each).</summary>
         static void IcePopTutorial(CoreTutorialIcePop tutorial, Transform canvas)
         {
             tutorial.buttonSkip = Button("SkipTutorial", canvas, tutorial, "SkipTutorial").gameObject;
