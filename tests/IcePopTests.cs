@@ -247,6 +247,8 @@ namespace Tests
         {
             using (GameRun run = Returning(10))
             {
+                // With the sound switched off in the options, the stage plays no effect.
+                run.Do("wait 0.5", "press SoundToggle");
                 PlayLevel(run, 2);
                 int n = WaitForOrder(run);
                 BuyerIcePop b = Buyer(run, n);
@@ -254,7 +256,11 @@ namespace Tests
                 run.Do("drag \"BowlIcePop(Clone)\" Buyer" + n);
                 Assert.NotNull(run.Find("BowlIcePop(Clone)"));
                 Assert.Equal(1, b.foodSort[0]);
+                AudioSource fx = run.Get<AudioSource>("SoundManager");
+                Assert.Empty(fx.played);
+                PlayerPrefs.SetInt("SoundFxBool", 1);
                 run.Do("drag \"BowlIcePop(Clone)\" Bin", "wait 0.1");
+                Assert.Contains("Trash_Audio", fx.played.Select(c => c.name));
                 Assert.Null(run.Find("BowlIcePop(Clone)"));
                 Assert.Equal(-15, Stage);
                 Assert.Empty(Runtime.Errors);
