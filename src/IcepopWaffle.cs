@@ -122,11 +122,13 @@ public class IcepopWaffle : MonoBehaviour {
             {
                 canPlaceBin = false;
                 binGameObj.GetComponent<LogicBinIcePop>().ScaleReduce();
-                // Binning charges 10 money and frees the stove by resetting its cooking stage.
+                // Binning charges 10 money; a burnt waffle also frees its stove by resetting its
+                // cooking stage.
                 binGameObj.GetComponent<LogicBinIcePop>().moneyMinus = 10;
                 binGameObj.GetComponent<LogicBinIcePop>().CallMinusMoney();
                 binGameObj = null;
-                stoveScript.stageCooking = 0;
+                if (stageWaffle == 2)
+                    stoveScript.stageCooking = 0;
                 DestroyObj();
             }
                 

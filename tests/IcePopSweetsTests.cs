@@ -95,11 +95,15 @@ namespace Tests
                 Assert.Null(run.Find("IcepopWaffle(Clone)"));
                 Assert.Equal(1, b.waffleXp);
 
+                // A waffle binned from the tray leaves the stove cooking the next; one left there burns.
                 int before = Stage;
-                run.Do("tap WaffleCoconutShell", "wait 0.1", "tap \"StoveWaffle(Clone)\"", "wait 19.5");
+                run.Do("tap WaffleCoconutShell", "wait 0.1", "tap \"StoveWaffle(Clone)\"", "wait 9.2", "tap \"StoveWaffle(Clone)\"",
+                    "tap WaffleCoconutShell", "wait 0.1", "tap \"StoveWaffle(Clone)\"", "drag \"IcepopWaffle(Clone)\" Bin", "wait 0.1");
+                Assert.Equal((1, before - 10), (stove.stageCooking, Stage));
+                run.Do("wait 19.5");
                 Assert.Equal((3, 2), (stove.stageCooking, run.Get<IcepopWaffle>("IcepopWaffle(Clone)").stageWaffle));
                 run.Do("drag \"IcepopWaffle(Clone)\" Bin", "wait 0.1");
-                Assert.Equal((0, before - 10), (stove.stageCooking, Stage));
+                Assert.Equal((0, before - 20), (stove.stageCooking, Stage));
                 Assert.Empty(Runtime.Errors);
             }
         }
