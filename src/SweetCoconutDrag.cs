@@ -211,20 +211,20 @@ public class SweetCoconutDrag : MonoBehaviour {
                                     numGrabTray++;
                                 }
                             }
-                            // This branch does not call stoveParent.Reset, so the achievement
-                            // counters for the next batch keep the values from this one.
                             if (numGrabTray > 0 && numGrabTray >= 2)
                             {
                                 tray.PlaceOnCheck();
                                 tray.PlaceOnCheck();
                                 stoveParent.stageCook = 0;
                                 numGrabTray = 0;
+                                stoveParent.Reset();
                             }
                             else if (numGrabTray > 0 && numGrabTray < 2)
                             {
                                 tray.PlaceOnCheck();
                                 stoveParent.stageCook = 0;
                                 numGrabTray = 0;
+                                stoveParent.Reset();
                             }
                         }
                         // Tutorial step 3 advances on any click while ready, even if the tray was

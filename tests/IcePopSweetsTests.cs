@@ -74,6 +74,20 @@ namespace Tests
         }
 
         [Fact]
+        public void AtStoveLevel3EachBatchTakenCountsForTheKhanomKrokAchievements()
+        {
+            using (GameRun run = Returning(20, ("LevelSpeedStoveIcePop", 3), ("LevelTrayeKhaNomKrokIcePop", 2)))
+            {
+                PlayLevel(run, 17);
+                // The 6 s stove's batches go two at a time onto the three slots of the tray.
+                run.Do("tap CoconutShell", "wait 6.5", "tap SweatCoconut", "tap CoconutShell", "wait 6.5", "tap SweatCoconut");
+                Assert.Equal(3, run.Get<TrayKhanomKrok>("TrayKhanomKrok").khaNomKrok.Count(k => k != null));
+                Assert.Equal((2, 2), (GameRun.Pref("noMake75KanomKrok"), GameRun.Pref("noMake200KanomKrok")));
+                Assert.Empty(Runtime.Errors);
+            }
+        }
+
+        [Fact]
         public void AWaffleGetsItsToppingIsCookedTrayedAndServedAndBurnsIfLeft()
         {
             using (GameRun run = Returning(30))
