@@ -738,6 +738,7 @@ public class BuyerSomtum : MonoBehaviour
                 {
                     // Tutorial orders are appended to foodSort without clearing it first. They
                     // rely on CheckResetBuyer having emptied the list for the previous buyer.
+                    numBerSomtums = 0;
                     if (coreGame.level != 15)
                     {
                         switch (coreGame.level)
