@@ -55,6 +55,8 @@ namespace Tests
         {
             using (var run = new GameRun())
             {
+                // With the sound effects off, the Somtum sound manager plays none.
+                PlayerPrefs.SetInt("SoundFxBool", 0);
                 run.Player(SomtumPlay.Record(3)).Play(2).Until(() => run.Order(1).Length > 0, 20f);
                 run.Do("drag StickRiceCup 0,8");
                 Assert.Null(run.Find("StickRice(Clone)"));
@@ -65,6 +67,7 @@ namespace Tests
                 Assert.Equal(1, GameRun.Pref("noSaleStickyRice"));
                 run.Do("tap Money_1", "wait 0.1");
                 Assert.Equal("5", run.Get<Text>("Canvas/MoneyStage").text);
+                Assert.Empty(run.Get<AudioSource>("SomtumSoundManager").played);
                 Assert.Empty(Runtime.Errors);
             }
         }

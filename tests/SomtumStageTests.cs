@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityHost;
@@ -132,6 +133,7 @@ namespace Tests
                 Assert.Equal("0", run.Get<Text>("Canvas/MoneyStage").text);
                 run.Do("tap Money_" + buyer, "wait 0.1");
                 Assert.Equal("20", run.Get<Text>("Canvas/MoneyStage").text);
+                Assert.Contains("CustomerServe_Audio", run.Get<AudioSource>("SomtumSoundManager").played.Select(clip => clip.name));
                 Assert.True(GameRun.Pref("Exp") > 10);
 
                 run.Somtum(1);
