@@ -144,6 +144,21 @@ namespace Tests
             }
         }
 
+        /// <summary>The kitchen's upgrade of the somtum (UpGradeKitchenTests), as the server keeps it.</summary>
+        [Fact]
+        public void AnUpgradedSomtumSellsForMore()
+        {
+            using (var run = new GameRun())
+            {
+                run.Player(SomtumPlay.Record(7, "LevelSomtumFood=2", "LevelSpeedMortar=3", "LevelSpeedPapaya=3")).Play(1);
+                run.Until(() => run.Order(1).Length > 0, 20f);
+                run.ServeSomtum(1, run.Order(1)[0].Last() - '0');
+                run.Do("wait 0.1");
+                Assert.Equal("30", run.Get<Text>("Canvas/MoneyStage").text);
+                Assert.Empty(Runtime.Errors);
+            }
+        }
+
         [Fact]
         public void AStageWonSavesItsStarsOpensTheNextLevelPaysTheMoneyAndItsRewardOnceAndNextPlaysOn()
         {

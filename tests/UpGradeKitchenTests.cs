@@ -7,8 +7,7 @@ using static Tests.UpGradeShopTests;
 
 namespace Tests
 {
-    // Left out: a raised key changing the stage (e.g. LevelSomtumFood and what a somtum sells for);
-    // its stages are built elsewhere.
+    // A raised key in its stage: SomtumStageTests.AnUpgradedSomtumSellsForMore.
     public class UpGradeKitchenTests
     {
         /// <summary>Per stall: its kitchen scene, its unlock column, a tool (given at level 1) and a tool of level 22.</summary>
