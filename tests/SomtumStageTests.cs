@@ -211,6 +211,9 @@ namespace Tests
                 Assert.Equal(3, GameRun.Pref("CountRateUsEndgame"));
                 Assert.Empty(Runtime.Errors);
             }
+            // Each button of the panel goes on to the shop: not now keeps the count, no thanks
+            // starts it again, rate now also opens the store page and asks no more.
+            foreach (string button in new[] { "NotNow", "NoThanks", "RateNow" })
             using (var run = new GameRun())
             {
                 PlayerPrefs.SetInt("ShowSuggestPanel", 2);
@@ -220,8 +223,11 @@ namespace Tests
                 Assert.Equal(5, GameRun.Pref("CountRateUsEndgame"));
                 Assert.True(run.Find("PanelRateUs").activeSelf);
                 Assert.Equal("SomtumStage", Runtime.ActiveScene);
-                run.Do("press NotNow", "wait 1");
+                run.Do("press " + button, "wait 1");
                 Assert.Equal("UpGradeSomtumShop", Runtime.ActiveScene);
+                Assert.Equal(button == "NotNow" ? 5 : 0, GameRun.Pref("CountRateUsEndgame"));
+                Assert.Equal(button == "RateNow" ? 1 : 0, GameRun.Pref("RateUs"));
+                Assert.Equal(button == "RateNow", Application.OpenedUrls.Any(url => url.StartsWith("https://play.google.com/store/apps/details?id=")));
                 Assert.Empty(Runtime.Errors);
             }
         }
