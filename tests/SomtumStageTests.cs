@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityHost;
@@ -132,12 +133,28 @@ namespace Tests
                 Assert.Equal("0", run.Get<Text>("Canvas/MoneyStage").text);
                 run.Do("tap Money_" + buyer, "wait 0.1");
                 Assert.Equal("20", run.Get<Text>("Canvas/MoneyStage").text);
+                Assert.Contains("CustomerServe_Audio", run.Get<AudioSource>("SomtumSoundManager").played.Select(clip => clip.name));
                 Assert.True(GameRun.Pref("Exp") > 10);
 
                 run.Somtum(1);
                 run.Do("drag PlateSomtum(Clone) Bin", "wait 0.1");
                 Assert.Null(run.Find("PlateSomtum(Clone)"));
                 Assert.Equal("10", run.Get<Text>("Canvas/MoneyStage").text);
+                Assert.Empty(Runtime.Errors);
+            }
+        }
+
+        /// <summary>The kitchen's upgrade of the somtum (UpGradeKitchenTests), as the server keeps it.</summary>
+        [Fact]
+        public void AnUpgradedSomtumSellsForMore()
+        {
+            using (var run = new GameRun())
+            {
+                run.Player(SomtumPlay.Record(7, "LevelSomtumFood=2", "LevelSpeedMortar=3", "LevelSpeedPapaya=3")).Play(1);
+                run.Until(() => run.Order(1).Length > 0, 20f);
+                run.ServeSomtum(1, run.Order(1)[0].Last() - '0');
+                run.Do("wait 0.1");
+                Assert.Equal("30", run.Get<Text>("Canvas/MoneyStage").text);
                 Assert.Empty(Runtime.Errors);
             }
         }
@@ -194,6 +211,9 @@ namespace Tests
                 Assert.Equal(3, GameRun.Pref("CountRateUsEndgame"));
                 Assert.Empty(Runtime.Errors);
             }
+            // Each button of the panel goes on to the shop: not now keeps the count, no thanks
+            // starts it again, rate now also opens the store page and asks no more.
+            foreach (string button in new[] { "NotNow", "NoThanks", "RateNow" })
             using (var run = new GameRun())
             {
                 PlayerPrefs.SetInt("ShowSuggestPanel", 2);
@@ -203,8 +223,11 @@ namespace Tests
                 Assert.Equal(5, GameRun.Pref("CountRateUsEndgame"));
                 Assert.True(run.Find("PanelRateUs").activeSelf);
                 Assert.Equal("SomtumStage", Runtime.ActiveScene);
-                run.Do("press NotNow", "wait 1");
+                run.Do("press " + button, "wait 1");
                 Assert.Equal("UpGradeSomtumShop", Runtime.ActiveScene);
+                Assert.Equal(button == "NotNow" ? 5 : 0, GameRun.Pref("CountRateUsEndgame"));
+                Assert.Equal(button == "RateNow" ? 1 : 0, GameRun.Pref("RateUs"));
+                Assert.Equal(button == "RateNow", Application.OpenedUrls.Any(url => url.StartsWith("https://play.google.com/store/apps/details?id=")));
                 Assert.Empty(Runtime.Errors);
             }
         }
