@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Assets.SimpleAndroidNotifications;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityHost;
 using Xunit;
 
@@ -15,7 +14,11 @@ namespace Tests
         internal static GameRun Returning(int money, int gold, params string[] record)
         {
             var run = new GameRun();
-            var fields = new Dictionary<string, string> { ["Level"] = "3", ["Cash"] = money.ToString(), ["Gold"] = gold.ToString() };
+            var fields = new Dictionary<string, string>
+            {
+                ["Level"] = "3", ["Cash"] = money.ToString(), ["Gold"] = gold.ToString(),
+                ["UnlockSomtum"] = "1", ["UnlockRadKhao"] = "1", ["UnlockKanom"] = "1",
+            };
             for (int i = 0; i < record.Length; i += 2) fields[record[i]] = record[i + 1];
             run.Player(fields);
             PlayerPrefs.SetInt("Money", money);
@@ -23,11 +26,12 @@ namespace Tests
             return run.StartToMain();
         }
 
-        /// <summary>Takes the player to an upgrade scene, as the stall's level select opens it.</summary>
+        /// <summary>Takes the player from the main menu to an upgrade scene, through the stall's level select.</summary>
         internal static GameRun Go(GameRun run, string scene)
         {
-            SceneManager.LoadScene(scene);
-            run.Do("wait 0.5");
+            if (scene.Contains("Somtum")) run.Do("press Somtum", "wait 0.2", "press Next", "wait 1");
+            else run.Do(scene.Contains("CurryOnRice") ? "press RadKhao" : "press Kanom", "wait 1");
+            run.Do(scene.EndsWith("Shop") ? "press Shop" : "press Kitchen", "wait 1");
             Assert.Equal(scene, Runtime.ActiveScene);
             return run;
         }

@@ -21,5 +21,15 @@ namespace Play
             clock.GetComponent<UpdateDataBase>().loseConnectionPrefeb = lost;
             return clock;
         }
+
+        /// <summary>A level select's way out: back to the main menu, and to the stall's kitchen and shop upgrades.</summary>
+        static LoadSceneScript SelectButtons(Transform canvas, string kitchen, string shop)
+        {
+            LoadSceneScript load = canvas.gameObject.AddComponent<LoadSceneScript>();
+            Button("Back", canvas, load, "PressLoadScene", "MainScene");
+            Button("Kitchen", canvas, load, "PressLoadScene", kitchen);
+            Button("Shop", canvas, load, "PressLoadScene", shop);
+            return load;
+        }
     }
 }

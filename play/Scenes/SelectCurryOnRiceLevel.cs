@@ -13,6 +13,7 @@ namespace Play
         {
             Obj("LogicSelectLevel", null, typeof(LogicSelectLevelCurryRice));
             GameObject canvas = Obj("Canvas", null, typeof(Canvas));
+            SelectButtons(canvas.transform, "UpGradeCurryOnRiceKitchen", "UpGradeCurryOnRiceShop");
             GameObject warning = CurryPanel("PanelWarning", canvas.transform, "CurryRiceLevelLocked");
             Button("Close", warning.transform, warning, "SetActive", false);
             GameObject season = CurryPanel("PanelSeason", canvas.transform, "CurryRiceHotSeason");

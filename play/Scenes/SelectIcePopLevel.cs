@@ -12,6 +12,7 @@ namespace Play
         static void SelectIcePopLevel()
         {
             GameObject canvas = Obj("Canvas", null, typeof(Canvas));
+            SelectButtons(canvas.transform, "UpGradeIcePopKichen", "UpGradeIcePopShop");
             Obj("LogicSelectLevel", canvas.transform, typeof(LogicSelectLevelIcePop));
             GameObject warning = Obj("PanelWarning", canvas.transform).Inactive();
             Label("Text", warning.transform, "Locked");

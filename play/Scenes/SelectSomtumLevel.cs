@@ -14,10 +14,9 @@ namespace Play
         static void SelectSomtumLevel()
         {
             GameObject canvas = Obj("Canvas", null, typeof(Canvas));
-            GameObject logic = Obj("LogicSelectLevel", canvas.transform, typeof(LogicSelectLevelSomTum), typeof(LoadSceneScript));
+            GameObject logic = Obj("LogicSelectLevel", canvas.transform, typeof(LogicSelectLevelSomTum));
             logic.GetComponent<LogicSelectLevelSomTum>().AchivmentButton = new UiAchivmentsSomtum[0];
-            LoadSceneScript load = logic.GetComponent<LoadSceneScript>();
-            Button("Back", canvas.transform, load, "PressLoadScene", "MainScene");
+            LoadSceneScript load = SelectButtons(canvas.transform, "UpGradeSomtumKitchen", "UpGradeSomtumShop");
 
             GameObject warning = Obj("PanelWarning", canvas.transform);
             Label("Text", warning.transform, "Pass the level before to unlock this one");

@@ -106,10 +106,10 @@ namespace Play
         }
 
         /// <summary>A kitchen upgrade scene of items that show their level on trays: its core and its items.</summary>
-        static void Kitchen<TCore, TItem>(string select, params (string, int)[] items) where TCore : MonoBehaviour where TItem : MonoBehaviour
+        static void Kitchen<TCore, TItem>(string levels, string select, params (string, int)[] items) where TCore : MonoBehaviour where TItem : MonoBehaviour
         {
             Transform canvas = Obj("Canvas", null, typeof(Canvas)).transform;
-            TCore core = KitchenCore<TCore>(canvas);
+            TCore core = KitchenCore<TCore>(canvas, levels);
             foreach ((string name, int unlockLevel) in items)
                 KitchenItem<TItem>(name, unlockLevel, canvas, core, select, "Trays_Image");
         }
@@ -118,10 +118,11 @@ namespace Play
         /// A kitchen upgrade scene's core (CoreUpGradeKitChen*): the upgrade panel with the item's
         /// name, pictures (an in-bowl picture the first child of each), comparison, description,
         /// prices, XP, the full-upgrade badges and the upgrade and close buttons; the not-enough
-        /// panel.
+        /// panel; the button back to the stall's level select.
         /// </summary>
-        static T KitchenCore<T>(Transform canvas) where T : MonoBehaviour
+        static T KitchenCore<T>(Transform canvas, string levels) where T : MonoBehaviour
         {
+            Button("Back", canvas, canvas.gameObject.AddComponent<LoadSceneScript>(), "PressLoadScene", levels);
             T core = Obj("CoreUpGradeKitChen", canvas, typeof(T)).GetComponent<T>();
             Own(core, core.transform, "panelShow", "panelNotEnoughMoney");
             Transform panel = Find(core, "panelShow");

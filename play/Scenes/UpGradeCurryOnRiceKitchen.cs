@@ -7,7 +7,7 @@ namespace Play
         {
             // Each tool is there from the stage level that brings it: the curries at 3, 9, 16 and
             // 25, the eggs at 5 and the omelet at 10, water at 6, chilli sauce at 13, fish at 22.
-            Kitchen<CoreUpGradeKitChenCurryRice, ControlUpGradeKitChenCurryRice>("TouchSelectUpgrade",
+            Kitchen<CoreUpGradeKitChenCurryRice, ControlUpGradeKitChenCurryRice>("SelectCurryOnRiceLevel", "TouchSelectUpgrade",
                 ("LevelRiceCurryRice", 1), ("LevelTrayCurryRice", 1), ("LevelKraPaoCurryRice", 1), ("LevelPudPhukCurryRice", 1),
                 ("LevelMooWanCurryRice", 3), ("LevelYumCurryRice", 9), ("LevelGaengKeowWanCurryRice", 16), ("LevelGangJudCurryRice", 25),
                 ("LevelKaiDaowCurryRice", 5), ("LevelOmeletCurryRice", 10), ("LevelBowlOmeletCurryRice", 10), ("LevelGasTimesCurryRice", 5),

@@ -10,7 +10,7 @@ namespace Play
         static void UpGradeSomtumKitchen()
         {
             Transform canvas = Obj("Canvas", null, typeof(Canvas)).transform;
-            CoreUpGradeKitChenSomtum core = KitchenCore<CoreUpGradeKitChenSomtum>(canvas);
+            CoreUpGradeKitChenSomtum core = KitchenCore<CoreUpGradeKitChenSomtum>(canvas, "SelectSomtumLevel");
             Transform panel = core.panelShow.transform;
             core.xButton = panel.Find("ClosePanel").GetComponent<Image>();
             core.UseFreeUpgradeButton = Button("UseFreeUpgradeButton", panel, core, "ClickUseFreeUpgrade").gameObject;
