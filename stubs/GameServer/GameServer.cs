@@ -1,6 +1,7 @@
 // Stand-in for the game's server (a game's server is not rebuilt): a small HTTP server on
 // 127.0.0.1 for the pages the game posts to. SomtumData.php keeps each player's record by id in
-// the columns that the game reads back and answers "read" as "Column:value|Column:value|...";
+// the columns that the game reads back (a field with no column fails the request, as in a
+// database) and answers "read" as "Column:value|Column:value|...";
 // SomtumUserCount.php counts the players; gettime.php answers the current Unix seconds;
 // ItemsData.php keeps item records. Records live in memory, or in the file the start names.
 using System;
@@ -185,18 +186,28 @@ namespace GameServer
             if (action == "insert")
             {
                 if (Players.ContainsKey(id)) return "Duplicate";
+                CheckColumns(PlayerColumns, form);
                 Players[id] = new Dictionary<string, string>();
             }
             else if (action == null || !action.StartsWith("update") || !Players.ContainsKey(id))
             {
                 return "";
             }
+            CheckColumns(PlayerColumns, form);
             SetColumns(Players[id], PlayerColumns, form);
             Save();
             return "OK";
         }
 
-        /// <summary>Posted fields go to the columns of the same name, whatever their case; others are dropped.</summary>
+        /// <summary>As a database refuses a field it has no column for: the whole request fails.</summary>
+        static void CheckColumns(string[] columns, Dictionary<string, string> form)
+        {
+            foreach (string field in form.Keys)
+                if (field != "action" && field != "id" && !columns.Any(c => string.Equals(c, field, StringComparison.OrdinalIgnoreCase)))
+                    throw new InvalidOperationException("Unknown column '" + field + "' in 'field list'");
+        }
+
+        /// <summary>Posted fields go to the columns of the same name, whatever their case.</summary>
         static void SetColumns(Dictionary<string, string> record, string[] columns, Dictionary<string, string> form)
         {
             foreach (KeyValuePair<string, string> field in form)
@@ -211,6 +222,7 @@ namespace GameServer
             List<Dictionary<string, string>> items = store.Items;
             if (action == "insert")
             {
+                CheckColumns(ItemColumns, form);
                 var item = new Dictionary<string, string> { ["ID"] = (items.Count + 1).ToString() };
                 SetColumns(item, ItemColumns, form);
                 items.Add(item);
@@ -224,6 +236,7 @@ namespace GameServer
             }
             if (found != null && action != null && action.StartsWith("update"))
             {
+                CheckColumns(ItemColumns, form);
                 SetColumns(found, ItemColumns, form);
                 Save();
                 return "OK";
@@ -242,8 +255,10 @@ namespace GameServer
         {
             lock (gate)
             {
+                var fields = new Dictionary<string, string>(record, StringComparer.OrdinalIgnoreCase);
+                CheckColumns(PlayerColumns, fields);
                 Players[id] = new Dictionary<string, string>();
-                SetColumns(Players[id], PlayerColumns, new Dictionary<string, string>(record, StringComparer.OrdinalIgnoreCase));
+                SetColumns(Players[id], PlayerColumns, fields);
                 Save();
             }
         }
