@@ -126,7 +126,9 @@ namespace Tests
 
                 // An hour later the phone wakes the game, which asks the server's time again.
                 run.Server.ClockOffset = TimeSpan.FromMinutes(61);
-                run.Do("call TimeClock(Clone) GetTimeUpGrade.OnApplicationPause True", "wait 3");
+                Runtime.ApplicationPause(true);
+                Runtime.ApplicationPause(false);
+                run.Do("wait 3");
                 Assert.Equal(3, GameRun.Pref(item + "Level" + s[1]));
                 Assert.Equal(0, GameRun.Pref(item + s[1] + "UpGrading"));
                 Dictionary<string, string> record = run.Server.Player(GameRun.Device);

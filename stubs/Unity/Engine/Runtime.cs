@@ -532,6 +532,12 @@ namespace UnityHost
             PlayerPrefs.FlushIfDirty();
         }
 
+        /// <summary>The application goes to the background (true) or comes back (false): OnApplicationPause.</summary>
+        public static void ApplicationPause(bool paused)
+        {
+            foreach (MonoBehaviour mb in ActiveBehaviours()) Send(mb, "OnApplicationPause", paused);
+        }
+
         public static void Run(float seconds)
         {
             int frames = (int)Math.Ceiling(seconds / FrameStep - 1e-4);
