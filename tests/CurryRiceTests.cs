@@ -17,20 +17,25 @@ namespace Tests
         /// A returning player whose curry-rice levels are open up to the one given (so the levels
         /// below it play without their tutorials), at the curry-rice level select.
         /// </summary>
-        static GameRun AtLevels(int unlocked, params string[] record)
+        internal static GameRun AtLevels(int unlocked, params string[] record)
         {
             return ToLevels(Returning(unlocked, record));
         }
 
-        static GameRun Returning(int unlocked, params string[] record)
+        internal static GameRun Returning(int unlocked, params string[] record)
+        {
+            return new GameRun().Player(Record(unlocked, record)).StartToMain();
+        }
+
+        static Dictionary<string, string> Record(int unlocked, params string[] record)
         {
             var data = new Dictionary<string, string> { { "Level", "3" }, { "Xp", "200" }, { "UnlockSomtum", "10" }, { "UnlockRadKhao", unlocked.ToString() } };
             for (int i = 0; i + 1 < record.Length; i += 2) data[record[i]] = record[i + 1];
-            return new GameRun().Player(data).StartToMain();
+            return data;
         }
 
         /// <summary>The RadKhao stall from the main menu; from a stage, the level select again.</summary>
-        static GameRun ToLevels(GameRun run)
+        internal static GameRun ToLevels(GameRun run)
         {
             if (Runtime.ActiveScene == "MainScene") run.Do("press RadKhao", "wait 1");
             else SceneManager.LoadScene("SelectCurryOnRiceLevel");
@@ -39,19 +44,19 @@ namespace Tests
             return run;
         }
 
-        static CoreGameManagerCurryRice Play(GameRun run, int level)
+        internal static CoreGameManagerCurryRice Play(GameRun run, int level)
         {
             run.Do("press Level" + level, "wait 1");
             Assert.Equal("CurryOnRiceStage", Runtime.ActiveScene);
             return run.Get<CoreGameManagerCurryRice>("CounterCoreGame");
         }
 
-        static BuyerCurryRice Customer(GameRun run, int i) { return run.Get<BuyerCurryRice>("Customer" + i); }
+        internal static BuyerCurryRice Customer(GameRun run, int i) { return run.Get<BuyerCurryRice>("Customer" + i); }
 
         static int StageMoney { get { return CoreGameManagerCurryRice.moneyTotalInStage; } }
 
         /// <summary>A plate on the first free slot, with rice and the curries given.</summary>
-        static DishRice Plate(GameRun run, params int[] curries)
+        internal static DishRice Plate(GameRun run, params int[] curries)
         {
             run.Do("tap Plates", "tap PotRice");
             foreach (int c in curries.Where(c => c > 0)) run.Do("drag " + Trays[c - 1] + " DishRice(Clone)");
@@ -249,7 +254,8 @@ namespace Tests
         [Fact]
         public void AMatchingPlateIsServedAFullOrderPaysAndTheBinCosts10()
         {
-            using (var run = AtLevels(3))
+            // With the sound switched off in the options, the stage plays no effect.
+            using (var run = ToLevels(Returning(3).Do("wait 0.5", "press SoundToggle")))
             {
                 Play(run, 2);
                 run.Do("wait 14");
@@ -261,7 +267,11 @@ namespace Tests
                 run.Do("drag DishRice(Clone) Bin", "wait 0.3");
                 Assert.Null(run.Find("DishRice(Clone)"));
                 Assert.Equal(-10, StageMoney);
+                AudioSource fx = run.Get<AudioSource>("SoundManager");
+                Assert.Empty(fx.played);
+                PlayerPrefs.SetInt("SoundFxBool", 1);
                 ServePlates(run, 0);
+                Assert.Contains("CustomerServe_Audio", fx.played.Select(clip => clip.name));
                 Assert.Equal(3, first.stageBuyer);
                 Assert.Equal(15, first.moneyObj.moneyInt);
                 run.Do("tap Coin0", "wait 0.1");
@@ -345,20 +355,26 @@ namespace Tests
             }
         }
 
-        /// <summary>Plays a level to its end without serving anyone, as a returning player with the device counters given.</summary>
-        static GameRun PlayOut(int unlocked, int level, params string[] prefs)
+        /// <summary>A returning player in the main menu, with the device counters given.</summary>
+        static GameRun Ready(int unlocked, params string[] prefs)
         {
-            GameRun run = Returning(unlocked);
+            GameRun run = new GameRun().Player(Record(unlocked));
             PlayerPrefs.SetInt("ShowSuggestPanel", 1);
             for (int i = 0; i + 1 < prefs.Length; i += 2) PlayerPrefs.SetInt(prefs[i], int.Parse(prefs[i + 1]));
-            CoreGameManagerCurryRice game = Play(ToLevels(run), level);
+            return run.StartToMain();
+        }
+
+        /// <summary>Plays a level to its end without serving anyone.</summary>
+        static GameRun PlayOut(GameRun run, int level)
+        {
+            CoreGameManagerCurryRice game = Play(run, level);
             return run.Do("wait " + (game.timeInStage + 9f));
         }
 
         [Fact]
-        public void EndButtonsShowTheAdOrTheRateUsPanelFirstWhenDueAndATrialEndsAtLevel5()
+        public void EndButtonsShowTheAdOrTheRateUsPanelFirstWhenDueAndATrialPlaysLevels1To5Only()
         {
-            using (GameRun run = PlayOut(10, 9, "CountAdsEndgame", "3"))
+            using (GameRun run = PlayOut(ToLevels(Ready(10, "CountAdsEndgame", "3")), 9))
             {
                 Assert.Equal("ReplayOrNextSprite_0", run.Get<Image>("PanelEndGame/ReplayOrNext").sprite.name);
                 run.Do("press SelectLevel", "wait 0.5");
@@ -369,7 +385,7 @@ namespace Tests
                 Assert.Equal(0, GameRun.Pref("CountAdsEndgame"));
                 Assert.Empty(Runtime.Errors);
             }
-            using (GameRun run = PlayOut(10, 9, "CountRateUsEndgame", "4"))
+            using (GameRun run = PlayOut(ToLevels(Ready(10, "CountRateUsEndgame", "4")), 9))
             {
                 run.Do("press SelectLevel", "wait 1");
                 Assert.True(run.Find("PanelRateUs").activeSelf);
@@ -379,8 +395,14 @@ namespace Tests
                 Assert.Equal("SelectCurryOnRiceLevel", Runtime.ActiveScene);
                 Assert.Empty(Runtime.Errors);
             }
-            using (GameRun run = PlayOut(5, 5, "GetFreeStateRadkhao", "1", "PassTutorialLv5", "1"))
+            // A trial (the Somtum level 5 reward, given after some curry-rice levels were played) plays
+            // levels 1-5 only, and ends at level 5 with the stall back at 5.
+            using (GameRun run = Ready(8, "GetFreeStateRadkhao", "3"))
             {
+                run.Do("press RadKhao", "wait 0.5", "press FreeTrialRadKhao", "wait 0.1", "press Level6", "wait 1");
+                Assert.True(run.Find("PanelWarning").activeSelf);
+                Assert.Equal("SelectCurryOnRiceLevel", Runtime.ActiveScene);
+                PlayOut(run.Do("press PanelWarning/Close"), 5);
                 Assert.Equal("MainScene", Runtime.ActiveScene);
                 Assert.Equal(5, GameRun.Pref("Level_CurryRice"));
                 // The trial is over (2), and MainScene opened the unlock panel by itself (3).
