@@ -51,6 +51,7 @@ namespace Play
             string address = options.Server;
             if (address == null)
             {
+                if (options.ServerData != null) Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(options.ServerData)));
                 Server = new GameServer.Server(0, options.ServerData);
                 address = "127.0.0.1:" + Server.Port;
             }

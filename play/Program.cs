@@ -11,7 +11,8 @@ namespace Play
     {
         public static int Main(string[] args)
         {
-            var options = new Options();
+            // The server stand-in keeps its records beside the PlayerPrefs, so a player returns.
+            var options = new Options { ServerData = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".cooking-game", "server.json") };
             var scripts = new List<string>();
             for (int i = 0; i < args.Length; i++)
             {
