@@ -226,9 +226,8 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// A web request made at once (the game waits a frame on it, as on a fast network). The setting
-    /// WWW_HOSTS ("host=address:port,...", or WWW.Hosts set by the start) points the hosts the
-    /// game names at this machine; others are asked as written.
+    /// A web request made at once (the game waits a frame on it, as on a fast network). Hosts, set
+    /// by the start, points the hosts the game names at this machine; others are asked as written.
     /// </summary>
     public class WWW
     {
@@ -239,17 +238,6 @@ namespace UnityEngine
         public string text { get; private set; } = "";
         public string error { get; private set; }
         public bool isDone { get { return true; } }
-
-        static WWW()
-        {
-            string setting = Environment.GetEnvironmentVariable("WWW_HOSTS");
-            if (string.IsNullOrEmpty(setting)) return;
-            foreach (string pair in setting.Split(','))
-            {
-                string[] parts = pair.Split('=');
-                if (parts.Length == 2) Hosts[parts[0].Trim()] = parts[1].Trim();
-            }
-        }
 
         public WWW(string url) : this(url, null) { }
 
