@@ -154,15 +154,15 @@ namespace Play
         // ---- the one rule for every other inspector slot ----
 
         /// <summary>
-        /// Fills the inspector slots that the scene left empty, for the scene's objects and the
-        /// prefabs given: a null component field gets the component of that type on the object or
-        /// its children, else the first in the scene, else a new child named after the field with
-        /// that component; a null GameObject field gets the scene object of that name, else a new
-        /// child named after the field; a missing sprite, clip, font or texture is a blank
-        /// placeholder named after its field; a null array gets one default element; a null list
-        /// is empty; a null string is ""; slots marked Empty stay empty. Engine components that a script asks its object for (in
-        /// its code, by GetComponent) are added, with a collider where it has mouse or trigger
-        /// messages, as Unity needs one for those.
+        /// Fills the inspector slots that the scene left empty (but those marked Empty), for the
+        /// scene's objects and its prefabs: a null component field gets the component of that type
+        /// on the object or its children, else the first in the scene, else a new child named
+        /// after the field with that component; a null GameObject field gets the scene object of
+        /// that name, else a new child named after the field; a missing sprite, clip, font or
+        /// texture is a blank placeholder named after its field; a null array gets one default
+        /// element; a null list is empty; a null string is "". Engine components that a script
+        /// asks its object for (in its code, by GetComponent) are added, with a collider where it
+        /// has mouse or trigger messages, as Unity needs one for those.
         /// </summary>
         public static void Fill()
         {

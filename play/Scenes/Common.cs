@@ -1,4 +1,4 @@
-// Prefabs that more than one scene holds.
+// Scene stand-in: prefabs and pieces that more than one scene holds.
 using UnityEngine;
 using UnityEngine.UI;
 using static Play.SceneKit;
