@@ -12,7 +12,6 @@ namespace UnityEngine
         public Vector2(float x, float y) { this.x = x; this.y = y; }
 
         public static Vector2 zero { get { return new Vector2(0f, 0f); } }
-        public static Vector2 one { get { return new Vector2(1f, 1f); } }
 
         public float magnitude { get { return (float)Math.Sqrt(x * x + y * y); } }
 
@@ -29,8 +28,6 @@ namespace UnityEngine
             if (dist <= maxDistanceDelta || dist == 0f) return target;
             return current + d / dist * maxDistanceDelta;
         }
-
-        public static float Distance(Vector2 a, Vector2 b) { return (a - b).magnitude; }
 
         public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
         public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
@@ -77,8 +74,6 @@ namespace UnityEngine
             return current + d * (maxDistanceDelta / dist);
         }
 
-        public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
-
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
         public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
@@ -100,17 +95,7 @@ namespace UnityEngine
         public float z;
         public float w;
 
-        // Only Euler angles are kept: the stand-in renders nothing and rotates no positions.
-        Vector3 euler;
-
         public static Quaternion identity { get { return new Quaternion { w = 1f }; } }
-
-        public Vector3 eulerAngles { get { return euler; } }
-
-        public static Quaternion Euler(float x, float y, float z)
-        {
-            return new Quaternion { w = 1f, euler = new Vector3(x, y, z) };
-        }
     }
 
     public struct Color
@@ -164,8 +149,6 @@ namespace UnityEngine
         public Vector3 size;
 
         public Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
-
-        public Vector3 extents { get { return size * 0.5f; } }
     }
 
     public static class Mathf
@@ -188,11 +171,6 @@ namespace UnityEngine
 
         public static int Max(int a, int b) { return a > b ? a : b; }
 
-        public static float Min(float a, float b) { return a < b ? a : b; }
-
-        public static int Min(int a, int b) { return a < b ? a : b; }
-
-        public static float Abs(float f) { return Math.Abs(f); }
     }
 
     public static class Random
@@ -212,7 +190,5 @@ namespace UnityEngine
         {
             return min + (float)source.NextDouble() * (max - min);
         }
-
-        public static float value { get { return (float)source.NextDouble(); } }
     }
 }

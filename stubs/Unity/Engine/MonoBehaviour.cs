@@ -126,11 +126,6 @@ namespace UnityEngine
             Runtime.Invoke(this, methodName, time);
         }
 
-        public void CancelInvoke()
-        {
-            Runtime.CancelInvoke(this);
-        }
-
         internal void ResumeCoroutines()
         {
             foreach (Coroutine co in coroutines.ToArray())

@@ -129,8 +129,6 @@ namespace UnityEngine
             set { tagValue = value ?? "Untagged"; }
         }
 
-        public bool CompareTag(string t) { return tagValue == t; }
-
         public bool activeSelf { get { return activeSelfValue; } }
 
         public bool activeInHierarchy
@@ -254,8 +252,6 @@ namespace UnityEngine
 
         public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
 
-        public bool CompareTag(string t) { return gameObject.CompareTag(t); }
-
         public override string ToString() { return gameObject.name + " (" + GetType().Name + ")"; }
     }
 
@@ -332,18 +328,6 @@ namespace UnityEngine
         {
             get { return eulerValue; }
             set { eulerValue = value; }
-        }
-
-        public Vector3 localEulerAngles
-        {
-            get { return eulerValue; }
-            set { eulerValue = value; }
-        }
-
-        public Quaternion rotation
-        {
-            get { return Quaternion.Euler(eulerValue.x, eulerValue.y, eulerValue.z); }
-            set { eulerValue = value.eulerAngles; }
         }
 
         public Transform parent

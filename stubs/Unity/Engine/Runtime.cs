@@ -623,10 +623,5 @@ namespace UnityHost
         {
             invokes.Add(new Invocation { owner = owner, method = method, at = Time + delay });
         }
-
-        internal static void CancelInvoke(MonoBehaviour owner)
-        {
-            invokes.RemoveAll(i => i.owner == (object)owner);
-        }
     }
 }

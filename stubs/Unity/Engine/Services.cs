@@ -37,11 +37,6 @@ namespace UnityEngine
             return button == 0 && Runtime.Mouse == MouseAction.Down;
         }
 
-        public static bool GetMouseButton(int button)
-        {
-            return button == 0 && Runtime.MouseTarget != null;
-        }
-
         public static bool GetKeyDown(KeyCode key) { return Runtime.KeysDown.Contains(key); }
 
         public static bool GetKey(KeyCode key) { return Runtime.KeysDown.Contains(key); }
@@ -125,7 +120,6 @@ namespace UnityEngine
                 if (parts.Length < 3) continue;
                 string text = Unescape(string.Join("\t", parts.Skip(2)));
                 if (parts[1] == "int") values[Unescape(parts[0])] = int.Parse(text, CultureInfo.InvariantCulture);
-                else if (parts[1] == "float") values[Unescape(parts[0])] = float.Parse(text, CultureInfo.InvariantCulture);
                 else values[Unescape(parts[0])] = text;
             }
         }
@@ -137,8 +131,8 @@ namespace UnityEngine
             var sb = new StringBuilder();
             foreach (KeyValuePair<string, object> pair in values)
             {
-                string type = pair.Value is int ? "int" : pair.Value is float ? "float" : "string";
-                string text = pair.Value is float f ? f.ToString("R", CultureInfo.InvariantCulture) : Convert.ToString(pair.Value, CultureInfo.InvariantCulture);
+                string type = pair.Value is int ? "int" : "string";
+                string text = Convert.ToString(pair.Value, CultureInfo.InvariantCulture);
                 sb.Append(Escape(pair.Key)).Append('\t').Append(type).Append('\t').Append(Escape(text)).Append('\n');
             }
             File.WriteAllText(file, sb.ToString());
@@ -177,8 +171,6 @@ namespace UnityEngine
 
         public static void SetInt(string key, int value) { Set(key, value); }
 
-        public static void SetFloat(string key, float value) { Set(key, value); }
-
         public static void SetString(string key, string value) { Set(key, value ?? ""); }
 
         public static int GetInt(string key) { return GetInt(key, 0); }
@@ -186,11 +178,6 @@ namespace UnityEngine
         public static int GetInt(string key, int defaultValue)
         {
             return Values.TryGetValue(key, out object v) && v is int i ? i : defaultValue;
-        }
-
-        public static float GetFloat(string key, float defaultValue = 0f)
-        {
-            return Values.TryGetValue(key, out object v) && v is float f ? f : defaultValue;
         }
 
         public static string GetString(string key) { return GetString(key, ""); }
@@ -205,12 +192,6 @@ namespace UnityEngine
         public static void DeleteKey(string key)
         {
             Values.Remove(key);
-            dirty = true;
-        }
-
-        public static void DeleteAll()
-        {
-            Values.Clear();
             dirty = true;
         }
     }

@@ -155,10 +155,7 @@ namespace UnityEngine.UI
 
     public class Outline : Shadow { }
 
-    public class Selectable : Behaviour
-    {
-        public bool interactable { get; set; } = true;
-    }
+    public class Selectable : Behaviour { }
 
     public class Button : Selectable
     {
