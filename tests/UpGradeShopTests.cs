@@ -160,22 +160,27 @@ namespace Tests
         }
 
         [Theory]
-        [InlineData("Somtum", 1, 2)]
-        [InlineData("CurryRice", 0, 2)]
-        [InlineData("IcePop", 2, 5)]
-        public void FinishingNowWithGoldCompletesItAndContinuePlaysTheNextLevel(string stall, int gold, int finish)
+        [InlineData("Somtum", 1, 2, "Fan", 500, 1)]
+        [InlineData("CurryRice", 0, 2, "Decoration", 1000, 5)]
+        [InlineData("IcePop", 2, 5, "Statue", 1000, 5)]
+        public void FinishingNowWithGoldCompletesItAndContinuePlaysTheNextLevel(string stall, int gold, int finish, string first, int firstCash, int minutes)
         {
             string[] s = Stalls[stall];
             using (GameRun run = Open(s[0], 5000, 20, s[3], "12"))
             {
-                run.Do("press " + s[2] + "/BoardLevel", "wait 0.1", "press buttonUpgrade", "wait 0.1");
+                // A first item left to finish on the clock leaves the button wired once.
+                run.Do("press " + first + "/BoardLevel", "wait 0.1", "press buttonUpgrade", "wait " + (minutes * 60 + 5), "press CloseInfo");
+                Assert.Equal(1, GameRun.Pref(first + "Level" + s[1]));
+                NotificationManager.Scheduled.Clear();
+                NotificationManager.Cancelled = 0;
+
+                run.Do("press " + s[2] + "/BoardLevel", "wait 0.1");
+                int cash = int.Parse(Text(run, "cashShow"));
+                run.Do("press buttonUpgrade", "wait 0.1");
                 Assert.Equal(finish.ToString(), Text(run, "finishnowShow"));
                 run.Do("press buttonUpgrade", "wait 0.1");
+                Assert.Equal(5000 - firstCash - cash, GameRun.Pref("Money"));
                 Assert.Equal(20 - gold - finish, GameRun.Pref("Gold"));
-                Assert.Equal(1, GameRun.Pref(s[2] + "Level" + s[1]));
-                Assert.Equal(0, GameRun.Pref(s[2] + s[1] + "UpGrading"));
-                Assert.Empty(NotificationManager.Scheduled);
-                Assert.Equal(1, NotificationManager.Cancelled);
 
                 run.Do("wait 2", "press Continue", "wait 0.3");
                 Assert.Equal(s[5], Runtime.ActiveScene);

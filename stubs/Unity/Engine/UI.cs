@@ -72,7 +72,7 @@ namespace UnityEngine.Events
 
         public void AddListener(UnityAction call) { listeners.Add(call); }
 
-        public void RemoveListener(UnityAction call) { listeners.Remove(call); }
+        public void RemoveListener(UnityAction call) { listeners.RemoveAll(l => l == call); }
 
         public void RemoveAllListeners() { listeners.Clear(); }
 
@@ -99,7 +99,7 @@ namespace UnityEngine.Events
 
         public void AddListener(UnityAction<T0> call) { listeners.Add(call); }
 
-        public void RemoveListener(UnityAction<T0> call) { listeners.Remove(call); }
+        public void RemoveListener(UnityAction<T0> call) { listeners.RemoveAll(l => l == call); }
 
         public void RemoveAllListeners() { listeners.Clear(); }
 
