@@ -77,7 +77,7 @@ public class FlaskWaterIcePop : MonoBehaviour {
 	void OnMouseDown(){
 		if(!PauseMenuGame.pauseGame){
 			if(!PauseMenuGame.pauseGame){
-				if(coreGame.level < 22){
+				if(coreGame.level < 10){
 					if(!coreGame.tutorial){
 						coreGame.ShowUnlockNextLevel(6);
 					}

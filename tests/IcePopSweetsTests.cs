@@ -127,7 +127,13 @@ namespace Tests
         {
             using (GameRun run = Returning(25))
             {
-                PlayLevel(run, 23);
+                // The flask comes in at level 10; below it, it says it unlocks later.
+                PlayLevel(run, 9);
+                run.Do("tap Flask", "wait 0.1");
+                Assert.True(run.Find("UnlockNextLevel").activeSelf);
+                Assert.Null(run.Find("GlassWater(Clone)"));
+
+                PlayLevel(run, 13);
                 BuyerIcePop b = Buyer(run, WaitForOrder(run, c => c.randomNumberFood > 1 && c.delayTimeWait < c.checkTimeWait - 5));
                 run.Do("wait 2");
                 float patience = b.delayTimeWait;
