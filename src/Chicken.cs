@@ -2,9 +2,10 @@ using UnityEngine;
 
 /// <summary>
 /// One place on the chicken grill (a child of CoreGameManager.ObjChickens[0]). state: 0 empty,
-/// 2 grilling, 1 ready to serve. A tap on an empty place puts a chicken on the grill; once ready it
-/// can be dragged onto a customer, which BuyerSomtum marks with canPlaceBuyer and buyers. Released
-/// anywhere else, it goes back to its place.
+/// 2 grilling, 1 ready to serve. A tap on an empty place puts a chicken on the grill, while the grill
+/// size upgrade leaves room; a grilled one is ready once the chicken tray upgrade leaves room, and
+/// waits on the grill till then. A ready one can be dragged onto a customer, which BuyerSomtum marks
+/// with canPlaceBuyer and buyers. Released anywhere else, it goes back to its place.
 /// </summary>
 public class Chicken : MonoBehaviour
 {
@@ -17,7 +18,6 @@ public class Chicken : MonoBehaviour
     public Sprite[] chickenSp = new Sprite[4];
     private SpriteRenderer sp;
     private Vector2 startVector;
-    private bool lockChicken;
     private CoreGameManager coreGame;
     private CoreTutorialSomtum coreTutorial;
     private int countTutorial;
@@ -46,13 +46,6 @@ public class Chicken : MonoBehaviour
                 setUpDelayGrill = 8f;
                 break;
         }
-
-        // The chicken tray upgrade opens the places in child order: one at level 0, four at 3.
-        lockChicken = transform.GetSiblingIndex() > PlayerPrefs.GetInt("LevelTrayChickenSomtum");
-        if (lockChicken)
-        {
-            sp.enabled = false;
-        }
     }
 
     void Update()
@@ -77,7 +70,7 @@ public class Chicken : MonoBehaviour
             {
                 delayGrill -= Time.deltaTime;
             }
-            else
+            else if (CountState(1) <= PlayerPrefs.GetInt("LevelTrayChickenSomtum"))
             {
                 state = 1;
 
@@ -103,7 +96,7 @@ public class Chicken : MonoBehaviour
                     coreGame.ShowUnlockNextLevel(0);
                 }
             }
-            else if (state == 0 && !lockChicken)
+            else if (state == 0 && CountState(2) <= PlayerPrefs.GetInt("LevelGrillSomtum"))
             {
                 state = 2;
                 // The tutorial grills in a fixed 4 seconds.
@@ -150,5 +143,20 @@ public class Chicken : MonoBehaviour
                 }
             }
         }
+    }
+
+    // How many places of the grill are in the state given: one to four grill and wait ready, by the
+    // upgrades' levels 0 to 3.
+    int CountState(int value)
+    {
+        int count = 0;
+        foreach (Transform place in transform.parent)
+        {
+            if (place.GetComponent<Chicken>().state == value)
+            {
+                count++;
+            }
+        }
+        return count;
     }
 }

@@ -73,12 +73,20 @@ namespace Tests
         }
 
         [Fact]
-        public void AGrilledChickenIsServedToACustomerWhoOrderedItAndElsewhereStays()
+        public void ChickensGrillAndWaitReadyAsTheUpgradesAllowAndAreServedToACustomerWhoOrderedThem()
         {
             using (var run = new GameRun())
             {
-                // Grill speed 3 grills in 8 s; chicken tray 2 opens three places of four.
-                run.Player(SomtumPlay.Record(7, "LevelSpeedChickenSomtum=3", "LevelTrayChickenSomtum=2")).Play(6);
+                // Grill speed 3 grills in 8 s; at level 0 of grill size and chicken tray, one
+                // chicken grills at a time and one waits ready.
+                run.Player(SomtumPlay.Record(7, "LevelSpeedChickenSomtum=3")).Play(6);
+                run.Do("tap Chicken_1", "tap Chicken_2", "wait 8.2", "tap Chicken_2", "tap Chicken_3", "wait 8.2");
+                Assert.Equal(new[] { 1, 2, 0, 0 }, Enumerable.Range(1, 4).Select(i => run.Get<Chicken>("Chicken_" + i).state));
+            }
+            using (var run = new GameRun())
+            {
+                // Grill size 2 grills three at once; chicken tray 1 lets two wait ready.
+                run.Player(SomtumPlay.Record(7, "LevelSpeedChickenSomtum=3", "LevelGrillSomtum=2", "LevelTrayChickenSomtum=1")).Play(6);
                 run.Do("tap Chicken_1", "tap Chicken_2", "tap Chicken_3", "tap Chicken_4");
                 Assert.Equal("ChickenRaw", run.Get<SpriteRenderer>("Chicken_3").sprite.name);
                 Assert.Equal(0, run.Get<Chicken>("Chicken_4").state);
@@ -86,13 +94,17 @@ namespace Tests
                 Assert.Equal(2, run.Get<Chicken>("Chicken_3").state);
                 run.Do("wait 1.2");
                 Assert.Equal(1, run.Get<Chicken>("Chicken_1").state);
+                Assert.Equal(1, run.Get<Chicken>("Chicken_2").state);
+                Assert.Equal(2, run.Get<Chicken>("Chicken_3").state);
                 Assert.Equal("chickenSp_0", run.Get<SpriteRenderer>("Chicken_1").sprite.name);
 
+                // A served chicken makes room for the one waiting on the grill.
                 run.Until(() => run.Order(1).Length > 0, 10f);
                 Assert.Equal(new[] { "Chicken_0" }, run.Order(1));
                 run.Do("drag Chicken_1 Buyer_1", "tap Money_1", "wait 0.1");
                 Assert.Empty(run.Order(1));
                 Assert.Equal(0, run.Get<Chicken>("Chicken_1").state);
+                Assert.Equal(1, run.Get<Chicken>("Chicken_3").state);
                 Assert.Equal("10", run.Get<Text>("Canvas/MoneyStage").text);
 
                 // A customer who has had the chicken it ordered doesn't take another.
