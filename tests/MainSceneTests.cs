@@ -53,12 +53,22 @@ namespace Tests
                 BackToMain(run);
                 run.Do("press Somtum", "wait 0.1");
                 Assert.Equal("SomtumStory", Runtime.ActiveScene);
-                run.Do("press Next", "wait 0.6");
+                run.Do("press Next", "wait 0.1");
                 Assert.Equal("SelectSomtumLevel", Runtime.ActiveScene);
-                PlayerPrefs.SetInt("SomtumStory", 1);
+
+                // The story seen, the Somtum icon stops blinking and the stall skips it.
                 BackToMain(run);
+                for (int i = 0; i < 30; i++) Assert.True(run.Do("wait 0.2").Get<Image>("Somtum").enabled);
                 run.Do("press Somtum", "wait 0.1");
                 Assert.Equal("SelectSomtumLevel", Runtime.ActiveScene);
+
+                // The main menu's story button shows it again, and its button returns there.
+                BackToMain(run);
+                run.Do("press StoryButton", "wait 0.3");
+                Assert.Equal("SomtumStory", Runtime.ActiveScene);
+                run.Do("press Next", "wait 0.1");
+                Assert.Equal("MainScene", Runtime.ActiveScene);
+                Assert.Equal(0, GameRun.Pref("StoryFromMainScene"));
                 Assert.Empty(Runtime.Errors);
             }
         }

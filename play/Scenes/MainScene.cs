@@ -83,6 +83,7 @@ namespace Play
                 FreeTrial("FreeTrialKanom", panel, control, "MovetoKanom"),
             };
             Button("CloseUnlock", panel, control, "ClosePanel");
+            Button("StoryButton", parent, control, "ClickStoryButton");
             control.iapControl = iap;
             control.unlock2 = Array.Find(achivments.AchivmentsGeneralScript, t => t.tpyeAchivments == UiAchivmentsGeneral.achivments.open2Resturant);
             control.unlock3 = Array.Find(achivments.AchivmentsGeneralScript, t => t.tpyeAchivments == UiAchivmentsGeneral.achivments.open3Resturant);

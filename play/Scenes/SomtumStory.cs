@@ -1,5 +1,4 @@
-// Scene stand-in: SomtumStory, the Somtum stall's story on a first visit. No script of the game
-// belongs to it; its button goes on to the Somtum level select, as a LoadSceneScript button does.
+// Scene stand-in: SomtumStory, the Somtum stall's story, with the button at its end.
 using UnityEngine;
 using static Play.SceneKit;
 
@@ -9,8 +8,8 @@ namespace Play
     {
         static void SomtumStory()
         {
-            GameObject canvas = Obj("Canvas", null, typeof(Canvas), typeof(LoadSceneScript));
-            Button("Next", canvas.transform, canvas.GetComponent<LoadSceneScript>(), "PressLoadScene", "SelectSomtumLevel");
+            GameObject canvas = Obj("Canvas", null, typeof(Canvas), typeof(StorySomtum));
+            Button("Next", canvas.transform, canvas.GetComponent<StorySomtum>(), "ClickNextButton");
         }
     }
 }
