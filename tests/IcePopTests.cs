@@ -323,10 +323,13 @@ namespace Tests
             }
         }
 
-        [Fact]
-        public void NextBeforeASeasonLevelPlaysItWhenTheIceboxIsUpgraded()
+        [Theory]
+        [InlineData(3, null)]
+        [InlineData(0, "Play")]
+        [InlineData(0, "Upgrade")]
+        public void NextBeforeASeasonLevelOffersTheSeasonPanelUnlessTheIceboxIsUpgraded(int icebox, string button)
         {
-            using (GameRun run = Returning(10, ("IceboxLevelIcePop", 3), ("LevelBowlIcePop", 3), ("LevelWaterNutIcePop", 3), ("LevelBlackJellyIcePop", 3),
+            using (GameRun run = Returning(10, ("IceboxLevelIcePop", icebox), ("LevelBowlIcePop", 3), ("LevelWaterNutIcePop", 3), ("LevelBlackJellyIcePop", 3),
                 ("LevelBlueJellyIcePop", 3), ("LevelWaterRedIcePop", 3), ("LevelWaterGreenIcePop", 3)))
             {
                 PlayerPrefs.SetInt("ShowSuggestPanel", 2);
@@ -338,8 +341,14 @@ namespace Tests
                     run.Do("tap Coin" + n);
                 }
                 run.Do("wait 145", "press PanelEndGame/ReplayOrNext", "wait 1");
-                Assert.False(run.Find("PanelSeason").activeSelf);
-                Assert.Equal(11, run.Get<CoreGameManagerIcePop>("CounterCoreGame").level);
+                Assert.Equal(icebox < 3, run.Find("PanelSeason").activeSelf);
+                if (button != null) run.Do("press PanelSeason/" + button, "wait 1");
+                if (button == "Upgrade")
+                {
+                    Assert.Equal("UpGradeIcePopShop", Runtime.ActiveScene);
+                    Assert.Equal("1800", UpGradeShopTests.Text(run, "cashShow"));
+                }
+                else Assert.Equal(11, run.Get<CoreGameManagerIcePop>("CounterCoreGame").level);
                 Assert.Empty(Runtime.Errors);
             }
         }

@@ -29,11 +29,17 @@ namespace Tests
         /// <summary>Takes the player from the main menu to an upgrade scene, through the stall's level select.</summary>
         internal static GameRun Go(GameRun run, string scene)
         {
-            if (scene.Contains("Somtum")) run.Do("press Somtum", "wait 0.2", "press Next", "wait 1");
-            else run.Do(scene.Contains("CurryOnRice") ? "press RadKhao" : "press Kanom", "wait 1");
+            ToLevels(run, scene);
             run.Do(scene.EndsWith("Shop") ? "press Shop" : "press Kitchen", "wait 1");
             Assert.Equal(scene, Runtime.ActiveScene);
             return run;
+        }
+
+        /// <summary>Takes the player from the main menu to the level select of an upgrade scene's stall.</summary>
+        static void ToLevels(GameRun run, string scene)
+        {
+            if (scene.Contains("Somtum")) run.Do("press Somtum", "wait 0.2", "press Next", "wait 1");
+            else run.Do(scene.Contains("CurryOnRice") ? "press RadKhao" : "press Kanom", "wait 1");
         }
 
         internal static GameRun Open(string scene, int money, int gold, params string[] record)
@@ -218,20 +224,24 @@ namespace Tests
         }
 
         [Theory]
-        [InlineData("Somtum", "500")]
-        [InlineData("CurryRice", "700")]
-        [InlineData("IcePop", "1800")]
-        public void TheSeasonWarningOpensTheSeasonItem(string stall, string cash)
+        [InlineData("Somtum", "500", "Level_11", "SelectSomtumLevel")]
+        [InlineData("CurryRice", "700", "Level11", "SelectCurryOnRiceLevel")]
+        [InlineData("IcePop", "1800", "\"Level 11\"", "SelectIcePopLevel")]
+        public void TheLevelSelectsSeasonUpgradeOpensTheSeasonItemAndTheShopsBackReturns(string stall, string cash, string level, string select)
         {
             string[] s = Stalls[stall];
-            using (GameRun run = Returning(5000, 20))
+            using (GameRun run = Returning(5000, 20, s[3], "12"))
             {
-                // As the level select's season button leaves it.
-                PlayerPrefs.SetInt("OpenSeasonWarning", 1);
-                Go(run, s[0]);
+                ToLevels(run, s[0]);
+                run.Do("press " + level, "wait 0.1", "press PanelSeason/Upgrade", "wait 1");
+                Assert.Equal(s[0], Runtime.ActiveScene);
                 Assert.True(run.Find("panelInfo").activeSelf);
                 Assert.Equal(cash, Text(run, "cashShow"));
                 Assert.Equal(0, GameRun.Pref("OpenSeasonWarning"));
+
+                run.Do("press CloseInfo", "press Back", "wait 1");
+                Assert.Equal(select, Runtime.ActiveScene);
+                Assert.Empty(Runtime.Errors);
             }
         }
 

@@ -74,6 +74,8 @@ namespace Play
             core.goalMoneyStart = Label("GoalMoney", core.panelGameStart.transform);
 
             core.PanelSeason = Obj("PanelSeason", canvas);
+            Button("Play", core.PanelSeason.transform, core.GetComponent<EndGameButton>(), "ClickNextLevelButton");
+            Button("Upgrade", core.PanelSeason.transform, core.GetComponent<LoadSceneScript>(), "ClickUpgradeSeason", "UpGradeIcePopShop");
             Button("Close", core.PanelSeason.transform, core.PanelSeason, "SetActive", false);
             core.PanelRefillGas = Obj("PanelRefillGas", canvas).Inactive();
             core.RefillGasYesButton = Button("Yes", core.PanelRefillGas.transform, null, null);

@@ -13,10 +13,11 @@ namespace Play
         {
             Obj("LogicSelectLevel", null, typeof(LogicSelectLevelCurryRice));
             GameObject canvas = Obj("Canvas", null, typeof(Canvas));
-            SelectButtons(canvas.transform, "UpGradeCurryOnRiceKitchen", "UpGradeCurryOnRiceShop");
+            LoadSceneScript load = SelectButtons(canvas.transform, "UpGradeCurryOnRiceKitchen", "UpGradeCurryOnRiceShop");
             GameObject warning = CurryPanel("PanelWarning", canvas.transform, "CurryRiceLevelLocked");
             Button("Close", warning.transform, warning, "SetActive", false);
             GameObject season = CurryPanel("PanelSeason", canvas.transform, "CurryRiceHotSeason");
+            Button("Upgrade", season.transform, load, "ClickUpgradeSeason", "UpGradeCurryOnRiceShop");
             Button("Close", season.transform, season, "SetActive", false);
             GameObject refill = CurryPanel("PanelRefillGas", canvas.transform, "CurryRiceRefillGas");
             Button yes = Button("Yes", refill.transform, null, null);

@@ -12,12 +12,13 @@ namespace Play
         static void SelectIcePopLevel()
         {
             GameObject canvas = Obj("Canvas", null, typeof(Canvas));
-            SelectButtons(canvas.transform, "UpGradeIcePopKichen", "UpGradeIcePopShop");
+            LoadSceneScript load = SelectButtons(canvas.transform, "UpGradeIcePopKichen", "UpGradeIcePopShop");
             Obj("LogicSelectLevel", canvas.transform, typeof(LogicSelectLevelIcePop));
             GameObject warning = Obj("PanelWarning", canvas.transform).Inactive();
             Label("Text", warning.transform, "Locked");
             Button("Close", warning.transform, warning, "SetActive", false);
             GameObject season = Obj("PanelSeason", canvas.transform).Inactive();
+            Button("Upgrade", season.transform, load, "ClickUpgradeSeason", "UpGradeIcePopShop");
             GameObject refill = Obj("PanelRefillGas", canvas.transform).Inactive();
             Button yes = Button("Yes", refill.transform, null, null);
             Button no = Button("No", refill.transform, null, null);

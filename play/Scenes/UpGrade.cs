@@ -38,10 +38,11 @@ namespace Play
             return go.GetComponent(type);
         }
 
-        /// <summary>A shop upgrade scene: its core and its items, each with props pictures.</summary>
-        static TCore Shop<TCore, TItem>(int props, params string[] items) where TCore : MonoBehaviour where TItem : MonoBehaviour
+        /// <summary>A shop upgrade scene: the button back to the stall's level select, its core and its items, each with props pictures.</summary>
+        static TCore Shop<TCore, TItem>(string levels, int props, params string[] items) where TCore : MonoBehaviour where TItem : MonoBehaviour
         {
             Transform canvas = Obj("Canvas", null, typeof(Canvas)).transform;
+            Button("Back", canvas, canvas.gameObject.AddComponent<LoadSceneScript>(), "PressLoadScene", levels);
             TCore core = ShopCore<TCore>(canvas);
             foreach (string item in items) ShopItem<TItem>(item, canvas, core, props);
             return core;

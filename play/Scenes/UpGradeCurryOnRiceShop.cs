@@ -5,7 +5,7 @@ namespace Play
     {
         static void UpGradeCurryOnRiceShop()
         {
-            Shop<CoreUpGradeShopCurryRice, ControlUpGradeShopCurryRice>(3, "AirCon", "Decoration", "Table", "Entertainment", "Parking", "Fridge", "NameRes", "Garden", "Cleaner", "ShopDesign");
+            Shop<CoreUpGradeShopCurryRice, ControlUpGradeShopCurryRice>("SelectCurryOnRiceLevel", 3, "AirCon", "Decoration", "Table", "Entertainment", "Parking", "Fridge", "NameRes", "Garden", "Cleaner", "ShopDesign");
         }
     }
 }

@@ -5,7 +5,7 @@ namespace Play
     {
         static void UpGradeIcePopShop()
         {
-            Shop<CoreUpGradeShopIcePop, ControlUpGradeShopIcePop>(3, "Cashier", "Statue", "Chair", "Flag", "Counter", "Icebox", "Sign", "Show", "Worker", "Backdrop");
+            Shop<CoreUpGradeShopIcePop, ControlUpGradeShopIcePop>("SelectIcePopLevel", 3, "Cashier", "Statue", "Chair", "Flag", "Counter", "Icebox", "Sign", "Show", "Worker", "Backdrop");
         }
     }
 }

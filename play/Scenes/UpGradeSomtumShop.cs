@@ -8,7 +8,7 @@ namespace Play
     {
         static void UpGradeSomtumShop()
         {
-            CoreUpGradeShopSomtum core = Shop<CoreUpGradeShopSomtum, ControlUpGradeShopSomtum>(0, "Fan", "Table", "Radio", "Vehicle", "CookerHood", "Lucky", "SignsLight", "Sink", "SignsShop");
+            CoreUpGradeShopSomtum core = Shop<CoreUpGradeShopSomtum, ControlUpGradeShopSomtum>("SelectSomtumLevel", 0, "Fan", "Table", "Radio", "Vehicle", "CookerHood", "Lucky", "SignsLight", "Sink", "SignsShop");
             core.UseFreeUpgradeButton = Button("UseFreeUpgradeButton", core.panelInfo.transform, core, "ClickUseFreeUpgrade").gameObject;
             // The sunshade stands behind the stall up to level 2 and in front of it at 3.
             Transform canvas = core.transform.parent;
