@@ -95,10 +95,10 @@ namespace Tests
                 for (int buyer = 1; buyer <= 4; buyer++)
                     if (System.Math.Abs(run.Find("Money_" + buyer).transform.position.y - 5.1f) < 0.01f) run.Do("tap Money_" + buyer);
                 if (int.Parse(run.Get<Text>("Canvas/MoneyStage").text) >= money) return true;
-                // The open grill places (shown from level 6, as far as the tray upgrade goes) keep grilling.
+                // The empty grill places keep grilling, as far as the grill size upgrade lets them.
                 Chicken[] grill = Enumerable.Range(1, 4).Select(i => run.Get<Chicken>("Chicken_" + i)).ToArray();
                 foreach (Chicken place in grill)
-                    if (place.state == 0 && place.GetComponent<SpriteRenderer>().enabled) run.Do("tap " + place.name);
+                    if (place.state == 0) run.Do("tap " + place.name);
                 GameObject left = run.Find("PlateSomtum(Clone)");
                 if (left != null)
                 {
