@@ -233,7 +233,7 @@ public class BowlOmelet : MonoBehaviour {
 	/// </summary>
 	void OnTriggerStay2D(Collider2D other)
 	{
-		if (other.gameObject.name == "PanKai" && gasKaiDaow == null) {
+		if (other.gameObject.name == "PanKai" && (gasKaiDaow == null || (!canPlacePan && gasKaiDaow.gameObject == other.gameObject))) {
 			gasKaiDaow = other.gameObject.GetComponent<GasKaiDaow> ();
 
 			if (gasKaiDaow.timeToCook > 0 && !gasKaiDaow.cooking) {
