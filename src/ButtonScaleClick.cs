@@ -74,10 +74,9 @@ public class ButtonScaleClick : MonoBehaviour {
 			currScale++;
 		}
 		
-		// Mathf.Clamp is given maxSize as its lower bound and startSize as its upper bound. With 6
-		// and 1 it returns 6 whenever the value is below 6, so any call settles at six times the
-		// base scale.
-		currScale = Mathf.Clamp (currScale,maxSize,startSize);
+		// Mathf.Clamp is given startSize as its lower bound and maxSize as its upper bound. With 1
+		// and 6 the value stays between one and six times the base scale.
+		currScale = Mathf.Clamp (currScale,startSize,maxSize);
 		targetScale = baseScale * currScale;
 	}
 
