@@ -234,6 +234,15 @@ public class CheckConnect : MonoBehaviour {
 		#if UNITY_ANDROID
 		AndroidJavaObject buildandroid = new AndroidJavaObject("android.os.Build");
 		IdUser = buildandroid.GetStatic<string>("SERIAL");
+		#else
+		if (string.IsNullOrEmpty (IdUser)) {
+			if (PlayerPrefs.HasKey ("IdUser")) {
+				IdUser = PlayerPrefs.GetString ("IdUser");
+			} else {
+				StartCoroutine ("GenerateCountUserName");
+				return;
+			}
+		}
 		#endif
 
 		if (IdUser != "Error") {
@@ -266,6 +275,13 @@ public class CheckConnect : MonoBehaviour {
 		{
 			usercount = int.Parse (CountUserQuery.text);
 			IdUser = "iOSUser" + usercount;
+		}
+
+		if (IdUser != "Error") {
+			PlayerPrefs.SetString ("IdUser", IdUser);
+			StartCoroutine ("CheckTryConnect");
+		} else {
+			text.text = "Error!!";
 		}
 	
 
@@ -341,7 +357,9 @@ public class CheckConnect : MonoBehaviour {
 
 	private string GetDataValue(string data, string index) 
 	{
-		string value = data.Substring(data.IndexOf(index) + index.Length);
+		int start = data.IndexOf(index);
+		if (start < 0) return string.Empty;
+		string value = data.Substring(start + index.Length);
 		if (value.Contains("|")) value = value.Remove(value.IndexOf("|"));
 		return value;
 	}
