@@ -1188,7 +1188,7 @@ public class ControlUpGradeShopCurryRice : MonoBehaviour {
 		int oldExtraClient = PlayerPrefs.GetInt ("ExtraClientCurryRice");
 		int oldMoneyBonus = PlayerPrefs.GetInt ("MoneyBonusCurryRice");
 		//setup upgrade
-		if (PlayerPrefs.GetInt (namePlayerPreb [0]) < 3) {
+		if (PlayerPrefs.GetInt (namePlayerPreb [0]) < 3 && PlayerPrefs.GetInt (namePlayerPreb [1]) != 0) {
 			// The flag is cleared before anything else, so on the next frame CheckUpGrading takes
 			// the idle branch and stops counting down.
 			PlayerPrefs.SetInt (namePlayerPreb [1], 0);
