@@ -1685,7 +1685,10 @@ public class ControlUpGradeShopIcePop : MonoBehaviour
             // Only a fully watched ad completes the upgrade. Skipped and failed results only log
             // and leave the timer unchanged.
             case ShowResult.Finished:
-                UpGradeFinishedTime();
+                if (PlayerPrefs.GetInt(namePlayerPreb[1]) != 0)
+                {
+                    UpGradeFinishedTime();
+                }
                 break;
             case ShowResult.Skipped:
                 Debug.Log("The ad was skipped before reaching the end.");
