@@ -1540,7 +1540,9 @@ public class ControlUpGradeShopSomtum : MonoBehaviour {
 	void HandleAdFinishNowResult (ShowResult result) {
 		switch (result) {
 		case ShowResult.Finished:
-			UpGradeFinishedTime ();
+			if (PlayerPrefs.GetInt (namePlayerPreb [1]) != 0) {
+				UpGradeFinishedTime ();
+			}
 			break;
 		case ShowResult.Skipped:
 			Debug.Log ("The ad was skipped before reaching the end.");
