@@ -1585,9 +1585,10 @@ public class CoreGameManager : MonoBehaviour {
         }
 
         // Runs whether or not the game is paused. EndGameStage sets this preference to 1 on the
-        // first finished stage, after which any tap here calls the kitchen upgrade button.
+        // first finished stage, after which any tap here, once EndGameStage has run in this scene,
+        // calls the kitchen upgrade button.
         if (PlayerPrefs.GetInt("ShowSuggestPanel") == 1) {
-            if (Input.GetMouseButtonDown(0)) {
+            if (Input.GetMouseButtonDown(0) && endgameScript != null) {
                 endgameScript.ClickKitchenUpgradeButton();
             }
         }
