@@ -202,9 +202,9 @@ public class CoreUpGradeKitChenCurryRice : MonoBehaviour {
 					max.text = "7 B";
 
 					priceObj [0].SetActive (true);
-					priceObj [1].SetActive (false);
+					priceObj [1].SetActive (true);
 					priceText [0].GetComponent<Text> ().text = priceCashMain.ToString ();
-					priceText [1].SetActive (false);
+					priceText [1].GetComponent<Text> ().text = priceGoldMain.ToString ();
 
 					xpPlus.text = "+ " + xpPlusInt.ToString () + " Xp";
 
@@ -327,9 +327,9 @@ public class CoreUpGradeKitChenCurryRice : MonoBehaviour {
 					max.text = (getPlayerPrefInt + 2).ToString () + " Dishes";
 
 					priceObj [0].SetActive (true);
-					priceObj [1].SetActive (false);
+					priceObj [1].SetActive (true);
 					priceText [0].GetComponent<Text> ().text = priceCashMain.ToString ();
-					priceText [1].SetActive (false);
+					priceText [1].GetComponent<Text> ().text = priceGoldMain.ToString ();
 
 					xpPlus.text = "+ " + xpPlusInt.ToString () + " Xp";
 
