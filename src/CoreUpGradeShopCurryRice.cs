@@ -187,6 +187,7 @@ public class CoreUpGradeShopCurryRice : MonoBehaviour {
 			{
 			case 0:
 				buttonUpgrade.onClick.RemoveListener(CallUpgradeFinish);
+				buttonUpgrade.onClick.RemoveListener(CallUpgrade);
 				buttonUpgrade.onClick.AddListener(CallUpgrade);
 				if (PlayerPrefs.GetInt ("typeLanguage") == 0) {
 					buttonUpgrade.GetComponent<Image> ().sprite = spriteButtonUpgrade[0];
@@ -196,6 +197,7 @@ public class CoreUpGradeShopCurryRice : MonoBehaviour {
 				break;
 			case 1:
 				buttonUpgrade.onClick.RemoveListener(CallUpgrade);
+				buttonUpgrade.onClick.RemoveListener(CallUpgradeFinish);
 				buttonUpgrade.onClick.AddListener(CallUpgradeFinish);
 				if (PlayerPrefs.GetInt ("typeLanguage") == 0) {
 					buttonUpgrade.GetComponent<Image> ().sprite = spriteButtonUpgrade[2];
