@@ -183,6 +183,7 @@ public class CoreUpGradeShopIcePop : MonoBehaviour
             {
                 case 0:
                     buttonUpgrade.onClick.RemoveListener(CallUpgradeFinish);
+                    buttonUpgrade.onClick.RemoveListener(CallUpgrade);
                     buttonUpgrade.onClick.AddListener(CallUpgrade);
                     // Sprite pairs follow the language: even index for typeLanguage 0, odd for any
                     // other language.
@@ -197,6 +198,7 @@ public class CoreUpGradeShopIcePop : MonoBehaviour
                     break;
                 case 1:
                     buttonUpgrade.onClick.RemoveListener(CallUpgrade);
+                    buttonUpgrade.onClick.RemoveListener(CallUpgradeFinish);
                     buttonUpgrade.onClick.AddListener(CallUpgradeFinish);
                     if (PlayerPrefs.GetInt("typeLanguage") == 0)
                     {
