@@ -444,8 +444,8 @@ public class EndGameButton : MonoBehaviour
 
 
     /// <summary>
-    /// Shows the pre-ad panel for 1.5 s, then shows the ad. If no ad is ready, nothing loads and
-    /// the screen stays.
+    /// Shows the pre-ad panel for 1.5 s, then shows the ad. If no ad is ready, the chosen
+    /// destination loads instead.
     /// </summary>
     IEnumerator ShowAdsCoroutine()
     {
@@ -462,6 +462,10 @@ public class EndGameButton : MonoBehaviour
             var options = new ShowOptions {resultCallback = HandleShowResult};
             Advertisement.Show("rewardedVideo", options);
             Analytics.CustomEvent("AnalyticsAdsEndgame", new Dictionary<string, object> {{"TimeAdsEndgame", 0}});
+        }
+        else
+        {
+            loadScript.PressLoadScene(nameScene[randomScene]);
         }
     }
 
