@@ -19,9 +19,16 @@ public abstract class GetTime : MonoBehaviour
   {
     var gettime = new WWW("http://timeserver.example/gettime.php");
     yield return gettime;
-    // The server reply is parsed as a Unix timestamp in seconds, so a non-numeric reply throws
-    // here.
-    thisTime = System.Convert.ToDateTime(UnixTimeStampToDateTime(double.Parse(gettime.text)));
+    // The server reply is parsed as a Unix timestamp in seconds; an error or non-numeric reply
+    // is fetched again.
+    double stamp;
+    if (!string.IsNullOrEmpty(gettime.error) || !double.TryParse(gettime.text, out stamp))
+    {
+      yield return new WaitForSeconds(1.0f);
+      StartCoroutine("GettimeCoroutine");
+      yield break;
+    }
+    thisTime = System.Convert.ToDateTime(UnixTimeStampToDateTime(stamp));
     realInTime = thisTime;
     geted = true;
     yield return null;
