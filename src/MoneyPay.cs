@@ -52,7 +52,7 @@ public class MoneyPay : MonoBehaviour
     {
         if (!PauseMenuGame.pauseGame)
         {
-            // The animMoney state makes a drop collectable once. It stays 1 until ResetMove puts
+            // The animMoney state makes a drop collectable once. It stays non-zero until ResetMove puts
             // it back to 0, so clicks during the animation are ignored.
             switch (animMoney)
             {
@@ -71,6 +71,7 @@ public class MoneyPay : MonoBehaviour
                    else
                    {
                         CoreGameManager.goldTotalInStage += moneyInt;
+                        animMoney = 2;
 
                         // A gold drop with moneyInt 0 shows only experience. Either way, the
                         // fly-away animation starts 1 s later, so the sprite is visible first.

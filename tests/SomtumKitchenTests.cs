@@ -224,7 +224,8 @@ namespace Tests
                 Assert.Empty(run.Order(1));
                 Assert.Equal("Gift", run.Get<SpriteRenderer>("Money_1/Coin").sprite.name);
                 Assert.Equal(1, GameRun.Pref("noServeHomeless"));
-                run.Do("tap Money_1", "wait 0.1");
+                // A second tap while the gold shows pays nothing more.
+                run.Do("tap Money_1", "wait 0.1", "tap Money_1", "wait 0.1");
                 Assert.Equal(1, CoreGameManager.goldTotalInStage);
                 Assert.Equal(10, GameRun.Pref("Exp"));
                 Assert.Equal("0", run.Get<Text>("Canvas/MoneyStage").text);
