@@ -77,6 +77,7 @@ public class MoneyPayCurryRice : MonoBehaviour
 				else 
 				{
 					CoreGameManagerCurryRice.goldTotalInStage += moneyInt;
+					animMoney = 2;
 					// A positive amount shows the gold sprite; zero shows the experience sprite
 					// instead.
 					if (moneyInt > 0) 
