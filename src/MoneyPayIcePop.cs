@@ -65,6 +65,7 @@ public class MoneyPayIcePop : MonoBehaviour {
 					Invoke("ResetMove",0.5f) ;
 				} else {
 					CoreGameManagerIcePop.goldTotalInStage += moneyInt ;
+					animMoney = 2 ;
 					// A gold payment with a positive amount shows the gold sprite; zero or less
 					// shows the experience sprite. The animation starts a second later and the
 					// reset comes after 1.5 seconds, not 0.5.

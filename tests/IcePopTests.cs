@@ -363,7 +363,7 @@ namespace Tests
                 // A homeless customer takes any bowl and leaves a gold coin.
                 int n = WaitForOrder(run, null, true);
                 MakeBowl(run, 1, 0, 0);
-                run.Do("drag \"BowlIcePop(Clone)\" Buyer" + n, "tap Coin" + n);
+                run.Do("drag \"BowlIcePop(Clone)\" Buyer" + n, "tap Coin" + n, "wait 0.1", "tap Coin" + n);
                 Assert.Equal((0, 1), (Stage, CoreGameManagerIcePop.goldTotalInStage));
                 run.Do("wait 100");
                 Assert.Equal("Replay", run.Get<Image>("PanelEndGame/ReplayOrNext").sprite.name);
