@@ -310,7 +310,7 @@ public class PatternOderIcePop : MonoBehaviour {
 				case 4: 	noFood = 2; noOneIcePop = 2; noTwoIcePop = 0;
 					order = new int[noFood];order[0] = 1; order[1] = 1;
 					break;
-				case 5: 	noFood = 1; noOneIcePop = 1; noTwoIcePop = 0;
+				case 5: 	noFood = 1; noOneIcePop = 0; noTwoIcePop = 0;
 					order = new int[noFood];order[0] = 2;
 					break;
 				case 6: 	noFood = 1; noOneIcePop = 1; noTwoIcePop = 0;
@@ -1927,7 +1927,7 @@ public class PatternOderIcePop : MonoBehaviour {
 					order = new int[noFood];order[0] = 1; order[1] = 2; order[2] = 2;
 					break;
 				// First row with noTwoIcePop 3, on four slots with three singles.
-				case 16: 	noFood = 4; noOneIcePop = 4; noTwoIcePop = 3;
+				case 16: 	noFood = 4; noOneIcePop = 3; noTwoIcePop = 3;
 					order = new int[noFood];order[0] = 1; order[1] = 1; order[2] = 1; order[3] = 4;
 					break;
 				case 17: 	noFood = 3; noOneIcePop = 1; noTwoIcePop = 1;
@@ -2161,7 +2161,7 @@ public class PatternOderIcePop : MonoBehaviour {
 				case 22: 	noFood = 3; noOneIcePop = 1; noTwoIcePop = 1;
 					order = new int[noFood];order[0] = 1; order[1] = 2; order[2] = 2;
 					break;
-				case 23: 	noFood = 4; noOneIcePop = 4; noTwoIcePop = 2;
+				case 23: 	noFood = 4; noOneIcePop = 3; noTwoIcePop = 2;
 					order = new int[noFood];order[0] = 1; order[1] = 1; order[2] = 1; order[3] = 3;
 					break;
 				case 24: 	noFood = 2; noOneIcePop = 1; noTwoIcePop = 1;
