@@ -666,7 +666,7 @@ public class TestUnityAds : MonoBehaviour
     public IEnumerator RetryAdsVideo()
     {
         var timer = 0f;
-        while (!Advertisement.isInitialized || !Advertisement.IsReady())
+        while (!Advertisement.isInitialized || !Advertisement.IsReady("rewardedVideo"))
         {
             if(timer < 20)
             {
