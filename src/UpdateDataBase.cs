@@ -16,6 +16,13 @@ public class UpdateDataBase : MonoBehaviour {
         SceneManager.LoadScene("CheckConnectInternet");
     }
 
+    void CloseLoseConnect(){
+        GameObject lostPanel = GameObject.Find ("CanvasLoseConnect(Clone)");
+        if (lostPanel != null) {
+            Destroy(lostPanel);
+        }
+    }
+
     public void StartUpdateCashGold(){
         StartCoroutine("UpdateCashGold");
     }
@@ -58,6 +65,7 @@ public class UpdateDataBase : MonoBehaviour {
 
         else if (updatecostData.error == null) {
             coutReconnect = 0;
+            CloseLoseConnect();
         }
         yield return null;
     }
@@ -101,6 +109,7 @@ public class UpdateDataBase : MonoBehaviour {
 
         else if (updatecostData.error == null) {
             coutReconnect = 0;
+            CloseLoseConnect();
         }
         yield return null;
     }
@@ -159,6 +168,7 @@ public class UpdateDataBase : MonoBehaviour {
 
         else if (updatecostData.error == null) {
             coutReconnect = 0;
+            CloseLoseConnect();
         }
         yield return null;
     }
@@ -213,6 +223,7 @@ public class UpdateDataBase : MonoBehaviour {
 
         else if (updatecostData.error == null) {
             coutReconnect = 0;
+            CloseLoseConnect();
         }
         yield return null;
     }
@@ -256,6 +267,7 @@ public class UpdateDataBase : MonoBehaviour {
 
         else if (updatecostData.error == null) {
             coutReconnect = 0;
+            CloseLoseConnect();
         }
         yield return null;
     }
@@ -317,6 +329,7 @@ public class UpdateDataBase : MonoBehaviour {
 
         else if (updatecostData.error == null) {
             coutReconnect = 0;
+            CloseLoseConnect();
         }
         yield return null;
     }
@@ -371,6 +384,7 @@ public class UpdateDataBase : MonoBehaviour {
 
         else if (updatecostData.error == null) {
             coutReconnect = 0;
+            CloseLoseConnect();
         }
         yield return null;
     }
@@ -414,6 +428,7 @@ public class UpdateDataBase : MonoBehaviour {
 
         else if (updatecostData.error == null) {
             coutReconnect = 0;
+            CloseLoseConnect();
         }
         yield return null;
     }
@@ -478,6 +493,7 @@ public class UpdateDataBase : MonoBehaviour {
 
         else if (updatecostData.error == null) {
             coutReconnect = 0;
+            CloseLoseConnect();
         }
         yield return null;
     }
@@ -532,6 +548,7 @@ public class UpdateDataBase : MonoBehaviour {
 
         else if (updatecostData.error == null) {
             coutReconnect = 0;
+            CloseLoseConnect();
         }
         yield return null;
     }

@@ -128,6 +128,16 @@ namespace Tests
                 run.Server.Dispose();
                 run.Do("call TimeClock(Clone) UpdateDataBase.StartUpdateCashGold", "wait 1");
                 Assert.Equal("Connection lost.\nReconnect...", run.Get<Text>("CanvasLoseConnect(Clone)/PanelLoseConnect/Panel/Lost Connection").text);
+                // The server comes back before the retries run out: the save lands and the panel goes.
+                using (var back = new GameServer.Server(run.Server.Port))
+                {
+                    back.PutPlayer(GameRun.Device, new Dictionary<string, string>());
+                    run.Do("wait 2");
+                    Assert.Equal("750", back.Player(GameRun.Device)["Cash"]);
+                    Assert.Null(run.Find("CanvasLoseConnect(Clone)"));
+                }
+                run.Do("call TimeClock(Clone) UpdateDataBase.StartUpdateCashGold", "wait 1");
+                Assert.Equal("Connection lost.\nReconnect...", run.Get<Text>("CanvasLoseConnect(Clone)/PanelLoseConnect/Panel/Lost Connection").text);
                 run.Do("wait 5");
                 Assert.Equal("Connection lost.", run.Get<Text>("CanvasLoseConnect(Clone)/PanelLoseConnect/Panel/Lost Connection").text);
                 run.Do("press CanvasLoseConnect(Clone)/PanelLoseConnect/Panel/Retry", "wait 1");
