@@ -181,6 +181,7 @@ public class CoreUpGradeShopSomtum : MonoBehaviour {
 			{
 			case 0:
 				buttonUpgrade.onClick.RemoveListener(CallUpgradeFinish);
+				buttonUpgrade.onClick.RemoveListener(CallUpgrade);
 				buttonUpgrade.onClick.AddListener(CallUpgrade);
 				if (PlayerPrefs.GetInt ("typeLanguage") == 0) {
 					buttonUpgrade.GetComponent<Image> ().sprite = spriteButtonUpgrade[0];
@@ -190,6 +191,7 @@ public class CoreUpGradeShopSomtum : MonoBehaviour {
 				break;
 			case 1:
 				buttonUpgrade.onClick.RemoveListener(CallUpgrade);
+				buttonUpgrade.onClick.RemoveListener(CallUpgradeFinish);
 				buttonUpgrade.onClick.AddListener(CallUpgradeFinish);
 				if (PlayerPrefs.GetInt ("typeLanguage") == 0) {
 					buttonUpgrade.GetComponent<Image> ().sprite = spriteButtonUpgrade[2];
