@@ -31,7 +31,9 @@ public class DataLoader : MonoBehaviour {
     string GetDataValue (string data, string index) {
         // Takes the text after the first "Name:" and cuts it at the next '|', so
         // "Name:Sword|Type:A" gives "Sword".
-        string value = data.Substring (data.IndexOf (index) + index.Length);
+        int start = data.IndexOf (index);
+        if (start < 0) return string.Empty;
+        string value = data.Substring (start + index.Length);
         if (value.Contains ("|")) {
             value = value.Remove (value.IndexOf ("|"));
         }
