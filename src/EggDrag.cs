@@ -173,11 +173,12 @@ public class EggDrag : MonoBehaviour
     }
 
     /// <summary>
-    /// Mirrors OnTriggerEnter2D so an egg already over the pan or bowl is still picked up.
+    /// Mirrors OnTriggerEnter2D so an egg already over the pan or bowl is still picked up, also
+    /// once a busy pan under it frees up.
     /// </summary>
     private void OnTriggerStay2D(Collider2D other)
     {
-        if (other.gameObject.name == "PanKai" && gasKaiDaow == null)
+        if (other.gameObject.name == "PanKai" && (gasKaiDaow == null || (!canPlacePan && gasKaiDaow.gameObject == other.gameObject)))
         {
             gasKaiDaow = other.gameObject.GetComponent<GasKaiDaow>();
             if(gasKaiDaow.timeToCook > 0 && gasKaiDaow.cooking == false && gasKaiDaow.refill == false)
