@@ -77,7 +77,7 @@ public class FishDrag : MonoBehaviour {
 
     void OnTriggerEnter2D(Collider2D other) {
         // Only a pan with cooks left that is neither cooking nor refilling can take the fish;
-        // gasFish stays set even when it can't, so Stay will not retry until Exit clears it.
+        // while it can't, Stay checks it again.
         if (other.gameObject.name == "PanFish" && gasFish == null) {
             gasFish = other.gameObject.GetComponent<GasFish>();
             if (gasFish.timeToCook > 0 && !gasFish.cooking && !gasFish.refill) {
@@ -87,7 +87,7 @@ public class FishDrag : MonoBehaviour {
         }
     }
     void OnTriggerStay2D(Collider2D other){
-        if (other.gameObject.name == "PanFish" && gasFish == null) {
+        if (other.gameObject.name == "PanFish" && (gasFish == null || (!canPlace && gasFish.gameObject == other.gameObject))) {
             gasFish = other.gameObject.GetComponent<GasFish>();
             if (gasFish.timeToCook > 0 && !gasFish.cooking && !gasFish.refill) {
                 canPlace = true;
