@@ -1226,7 +1226,7 @@ public class ControlUpGradeShopCurryRice : MonoBehaviour {
 				case 3:
 					coreUpGradeShop.extraClientCanUp = 7;
 					coreUpGradeShop.customerWaittimesCanUp = 5;
-					coreUpGradeShop.moneyBonusCanUp = 5;
+					coreUpGradeShop.moneyBonusCanUp = 0;
 					oldExtraClient += coreUpGradeShop.extraClientCanUp;
 					oldCustomerWaitTime += coreUpGradeShop.customerWaittimesCanUp;
 					oldMoneyBonus += coreUpGradeShop.moneyBonusCanUp;

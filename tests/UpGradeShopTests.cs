@@ -166,19 +166,20 @@ namespace Tests
         }
 
         [Theory]
-        [InlineData("Somtum", 1, 2, "Fan", 500, 1)]
-        [InlineData("CurryRice", 0, 2, "Decoration", 1000, 5)]
-        [InlineData("IcePop", 2, 5, "Statue", 1000, 5)]
-        public void FinishingNowWithGoldCompletesItAndContinuePlaysTheNextLevel(string stall, int gold, int finish, string first, int firstCash, int minutes)
+        [InlineData("Somtum", 0, 1, 2, "Fan", 500, 1)]
+        [InlineData("CurryRice", 2, 4, 5, "Decoration", 1000, 5)]
+        [InlineData("IcePop", 0, 2, 5, "Statue", 1000, 5)]
+        public void FinishingNowWithGoldCompletesItAndContinuePlaysTheNextLevel(string stall, int from, int gold, int finish, string first, int firstCash, int minutes)
         {
             string[] s = Stalls[stall];
-            using (GameRun run = Open(s[0], 5000, 20, s[3], "12"))
+            using (GameRun run = Open(s[0], 5000, 20, s[3], "12", s[2] + "Level" + s[1], from.ToString()))
             {
                 // A first item left to finish on the clock leaves the button wired once.
                 run.Do("press " + first + "/BoardLevel", "wait 0.1", "press buttonUpgrade", "wait " + (minutes * 60 + 5), "press CloseInfo");
                 Assert.Equal(1, GameRun.Pref(first + "Level" + s[1]));
                 NotificationManager.Scheduled.Clear();
                 NotificationManager.Cancelled = 0;
+                int bonus = GameRun.Pref("MoneyBonus" + s[1]);
 
                 run.Do("press " + s[2] + "/BoardLevel", "wait 0.1");
                 int cash = int.Parse(Text(run, "cashShow"));
@@ -187,6 +188,9 @@ namespace Tests
                 run.Do("press buttonUpgrade", "wait 0.1");
                 Assert.Equal(5000 - firstCash - cash, GameRun.Pref("Money"));
                 Assert.Equal(20 - gold - finish, GameRun.Pref("Gold"));
+                // The season item adds no money bonus, at any level.
+                Assert.Equal(from + 1, GameRun.Pref(s[2] + "Level" + s[1]));
+                Assert.Equal(bonus, GameRun.Pref("MoneyBonus" + s[1]));
 
                 run.Do("wait 2", "press Continue", "wait 0.3");
                 Assert.Equal(s[5], Runtime.ActiveScene);
