@@ -88,7 +88,7 @@ public class RotiDrag : MonoBehaviour {
                 candrag = true;
                 if(hasEgg == true)
                 {
-                    toppingRenderer[0].sprite = toppingSP[0];
+                    toppingRenderer[0].sprite = toppingSP[2];
                 }
                 if(hasBanana == true)
                 {

@@ -97,6 +97,7 @@ namespace Tests
                     "tap StorageRotiBanana", "wait 2.1", "drag RotiBanana RotiDrag", "wait 6");
                 RotiDrag roti = run.Get<RotiDrag>("RotiDrag");
                 Assert.Equal((3, true, true), (roti.stateRoti, roti.hasEgg, roti.hasBanana));
+                Assert.Equal(("toppingSP_2", "toppingSP_4"), (run.Get<SpriteRenderer>("EggTopping").sprite.name, run.Get<SpriteRenderer>("BananaTopping").sprite.name));
                 run.Do("drag RotiDrag RotiMixTray");
                 // The pan is ready for the next dough; the roti is on the mix tray.
                 Assert.Equal((0, false, false), (roti.stateRoti, roti.hasEgg, roti.hasBanana));
